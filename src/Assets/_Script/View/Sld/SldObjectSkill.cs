@@ -1,0 +1,105 @@
+using ELNOVO.Global;
+using ELNOVO.Manager;
+using BO.util;
+using Prj.Game;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Prj.Slide
+{
+	public class SldObjectSkill : SldObject
+	{
+		public DEFINE.SKILL skillType;
+
+		public GameObject[] gBtns;
+
+		public override void TouchUpgrade()
+		{
+			UnityEngine.Debug.Log("TouchUpgrade : " + skillType);
+			LevelMgr.Inst.LevelUpSkill(skillType);
+			SetNeedAmount();
+			SetUpgrade();
+			DataMgr.Inst.SaveSkill((int)skillType);
+			DataMgr.Inst.SaveMoney();
+		}
+
+		private void SetNeedAmount()
+		{
+		}
+
+		public override void SetUpgrade()
+		{
+			gBtns[0].SetActive(value: false);
+			gBtns[1].SetActive(value: false);
+			gBtns[2].SetActive(value: false);
+			gBtns[3].SetActive(value: false);
+			if (GLOBAL.skills[(int)skillType].iLevel < 1)
+			{
+				if (GLOBAL.MainMuscleStat.iLevel >= DEFINE.iSkillUnlockLevel[(int)skillType])
+				{
+					GLOBAL.skills[(int)type].iLevel = 1;
+					if (GLOBAL.fMoney >= DEFINE.SkillPrice[GLOBAL.skills[(int)skillType].iLevel - 1])
+					{
+						gBtns[1].SetActive(value: true);
+					}
+					else
+					{
+						gBtns[0].SetActive(value: true);
+					}
+				}
+				else
+				{
+					gBtns[2].SetActive(value: true);
+				}
+			}
+			else if (GLOBAL.skills[(int)skillType].iLevel >= DEFINE.SKILL_MAX)
+			{
+				gBtns[3].SetActive(value: true);
+			}
+			else if (GLOBAL.fMoney >= DEFINE.SkillPrice[GLOBAL.skills[(int)skillType].iLevel - 1])
+			{
+				gBtns[1].SetActive(value: true);
+			}
+			else
+			{
+				gBtns[0].SetActive(value: true);
+			}
+			SetData();
+		}
+
+		public override void SetData()
+		{
+			int num = GLOBAL.skills[(int)skillType].iLevel;
+			if (num < 1)
+			{
+				num = 0;
+			}
+			tLv.text = "lv. " + num;
+			if (GLOBAL.skills[(int)skillType].iLevel != 0)
+			{
+				tEnergy.text = DEFINE.iSkillVal[(int)skillType][num - 1].ToString();
+			}
+			if (GLOBAL.skills[(int)skillType].iLevel >= DEFINE.SKILL_MAX)
+			{
+				return;
+			}
+			if (GLOBAL.skills[(int)skillType].iLevel != 0)
+			{
+				if (gBtns[0].activeSelf)
+				{
+					tBtnUp[0].text = Utils.formatNumberBI(DEFINE.SkillPrice[num - 1]);
+				}
+				if (gBtns[1].activeSelf)
+				{
+					tBtnUp[1].text = Utils.formatNumberBI(DEFINE.SkillPrice[num - 1]);
+				}
+			}
+			if (GLOBAL.MainMuscleStat.iLevel < DEFINE.iSkillUnlockLevel[(int)skillType] && gBtns[2].activeSelf)
+			{
+				UnityEngine.Debug.Log("int) skillType : " + (int)skillType);
+				UnityEngine.Debug.Log("DEFINE.iSkillUnlockLevel[(int) skillType] : " + DEFINE.iSkillUnlockLevel[(int)skillType]);
+				tBtnUp[2].text = "lv. " + DEFINE.iSkillUnlockLevel[(int)skillType];
+			}
+		}
+	}
+}

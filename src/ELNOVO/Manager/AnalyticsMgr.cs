@@ -1,0 +1,33 @@
+using ELNOVO.Global;
+
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Analytics;
+namespace ELNOVO.Manager
+{
+    public class AnalyticsMgr : MonoBehaviour
+    {
+        public static AnalyticsMgr Inst = null;
+
+        void Start()
+        {
+            Inst = this;
+        }
+        public void SendAnalyticsEvt(string _name,Dictionary<string,string> _dic)
+        {
+            string clientVersion = DEFINE.APP_VERSION_ANDROID.ToString();
+            _dic["ClientVersion"] = clientVersion;
+            _dic["ClientGroup"] = GLOBAL.iClientGroup.ToString();
+            _dic["ElapsedTime"] = Time.unscaledTime.ToString();
+
+            //암묵적 형변환이 되지 않아서 다시 생성함.
+            Dictionary<string, object> test = new Dictionary<string, object>();
+            foreach (KeyValuePair<string, string> value in _dic)
+            {
+                test.Add(value.Key, value.Value);
+            }
+
+            Analytics.CustomEvent(_name, test);
+        }
+    }
+}
