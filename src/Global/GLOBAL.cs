@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Prj.Data;
-using Utils;
 
 namespace ELNOVO.Global
 {

@@ -12,6 +12,11 @@ namespace ELNOVO.Logo
         {
             DataMgr.Inst.LoadData(false);
         }
+
+        private void Start()
+        {
+            StartCoroutine(GoMain());
+        }
         IEnumerator GoMain()
         {
             yield return new WaitForSeconds(0.1f);

@@ -246,8 +246,8 @@ namespace Platform
 
             prepareRewardVideo();
 
-            GLOBAL.AchiveData[(int)DEFINE.ACHIVE_KIND.PLAY_ADS]++;
-            DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVE_KIND.PLAY_ADS);
+            GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.PLAY_ADS]++;
+            DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.PLAY_ADS);
 
             switch (adType) 
             {

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Prj.Popup;
-using iAP;
-using SA_IOSNative.SocialLibrary;
 using UnityEngine.UI;
 using MEC;
 using BO.util;

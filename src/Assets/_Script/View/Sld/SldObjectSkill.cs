@@ -37,7 +37,7 @@ namespace Prj.Slide
 			{
 				if (GLOBAL.MainMuscleStat.iLevel >= DEFINE.iSkillUnlockLevel[(int)skillType])
 				{
-					GLOBAL.skills[(int)type].iLevel = 1;
+					GLOBAL.skills[(int)skillType].iLevel = 1;
 					if (GLOBAL.fMoney >= DEFINE.SkillPrice[GLOBAL.skills[(int)skillType].iLevel - 1])
 					{
 						gBtns[1].SetActive(value: true);

@@ -7,7 +7,6 @@ using UnityEngine.Purchasing;
 #endif
 using UnityEngine;
 using ELNOVO.Global;
-using ELNOVO.UI;
 
 
 namespace ELNOVO.Manager
@@ -23,6 +22,7 @@ namespace ELNOVO.Manager
         }
         public void Init()
         {
+            GLOBAL.sLocale = Application.systemLanguage.ToString();
         }
 
 

@@ -1,0 +1,138 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using ELNOVO.Global;
+using ELNOVO.Manager;
+using ELNOVO.Platform;
+using Platform;
+using MEC;
+
+namespace Prj.Popup
+{
+    public class PopupMiniResult : BasePopup
+    {
+        public Text tScore;
+        public Text tBest;
+        public Text tFan;
+        public Text tJewel;
+
+        bool bGet = true;
+
+        static readonly string[] sLeaderboard = {
+            LeaderboardNames.MINI1_SCORE, LeaderboardNames.MINI2_SCORE, LeaderboardNames.MINI3_SCORE, LeaderboardNames.MINI4_SCORE,
+            LeaderboardNames.MINI5_SCORE, LeaderboardNames.MINI6_SCORE, LeaderboardNames.MINI7_SCORE, LeaderboardNames.MINI8_SCORE
+        };
+
+        #region Function : Popup
+        public override void OnShowPopup(bool callback)
+        {
+            base.OnShowPopup(callback);
+            bGet = true;
+
+            int i = GLOBAL.iSelectMiniType;
+            if (GLOBAL.miniScore > GLOBAL.miniBestScore[i])
+            {
+                // new best
+                GLOBAL.miniBestScore[i] = GLOBAL.miniScore;
+                GameCenterManager.Inst.reportScore(sLeaderboard[i], GLOBAL.miniScore);
+            }
+            GLOBAL.miniFan = GLOBAL.miniScore * DEFINE.MINI_FAN_RATE[i];
+            GLOBAL.miniJewel = GLOBAL.miniScore * DEFINE.MINI_JEWEL_RATE[i];
+
+            tScore.text = GLOBAL.miniScore.ToString();
+            tBest.text = GLOBAL.miniBestScore[i].ToString();
+            SetReward();
+        }
+
+        public override void OnHidePopup(bool callback)
+        {
+            base.OnHidePopup(callback);
+        }
+
+        public override void OnHidePopupNow(bool callback)
+        {
+            base.OnHidePopupNow(callback);
+        }
+
+        public override void OnUpdatePopup()
+        {
+            base.OnUpdatePopup();
+        }
+        #endregion
+
+        public override void OnSetPopupData()
+        {
+            base.OnSetPopupData();
+
+            ShowDelegate = new OnDelegateShowCallBack(OnShowCallBack);
+            HideDelegate = new OnDelegateShowCallBack(OnHideCallBack);
+
+            m_Trans.localPosition = DEFINE.STARTPOS;
+            this.gameObject.SetActive(false);
+        }
+
+        public override void OnSetPopupButton()
+        {
+            base.OnSetPopupButton();
+        }
+
+        private void OnShowCallBack()
+        {
+        }
+
+        private void OnHideCallBack()
+        {
+            m_Trans.localPosition = DEFINE.STARTPOS;
+            this.gameObject.SetActive(false);
+        }
+
+        void SetReward()
+        {
+            tFan.text = GLOBAL.miniFan.ToString();
+            tJewel.text = GLOBAL.miniJewel.ToString();
+        }
+
+        public void TouchClose()
+        {
+            if (!GLOBAL.bTouch) { return; }
+            GLOBAL.bTouch = false;
+
+            int i = GLOBAL.iSelectMiniType;
+            GLOBAL.iFan += GLOBAL.miniFan;
+            GLOBAL.iJewel += GLOBAL.miniJewel;
+            GLOBAL.miniPlaycnt[i]++;
+            GLOBAL.bPlayMini[i] = true;
+            DataMgr.Inst.SetMini(i);
+            DataMgr.Inst.SaveMini();
+            DataMgr.Inst.SaveJewel();
+            Analytics.Inst.onMiniCompleted(i);
+
+            PopupMgr.Inst.HidePopup();
+            SceneMgr.Inst.ChangeScene(DEFINE.SCENE.GAME);
+            SoundMgr.Inst.PlayBGM(SOUND.BGM, true);
+        }
+
+        public void TouchAd()
+        {
+            if (!GLOBAL.bTouch) { return; }
+
+            AdmobMgr.Inst.showReward(null, DEFINE.AD.AD_MINI);
+        }
+
+        IEnumerator<float> AdCallback()
+        {
+            yield return Timing.WaitForSeconds(0.5f);
+            GLOBAL.miniFan *= 2;
+            GLOBAL.miniJewel *= 2;
+            SetReward();
+        }
+
+        public void GetReward()
+        {
+            if (!bGet) { return; }
+            bGet = false;
+
+            Timing.RunCoroutine(AdCallback());
+        }
+    }
+}

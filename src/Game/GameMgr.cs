@@ -1,0 +1,124 @@
+using System.Collections;
+using ELNOVO.Global;
+using ELNOVO.Manager;
+using HedgehogTeam.EasyTouch;
+using Prj.Popup;
+using Prj.Slide;
+using Prj.Tuto;
+using Prj.UI;
+using UnityEngine;
+
+namespace Prj.Game
+{
+    //게임 진행 관리 (시작 팝업, 초당 수입, 터치)
+    public class GameMgr : MonoBehaviour
+    {
+        //인스턴스
+        public static GameMgr Inst;
+
+        private void Awake()
+        {
+            Inst = this;
+        }
+
+        private void Start()
+        {
+            //오프라인 보상, 미니게임 쿨타임
+            DataMgr.Inst.LoadRewardTime();
+            DataMgr.Inst.LoadMiniTime();
+
+            //시작 팝업
+            if (GLOBAL.bShowRewardPopup)
+            {
+                GLOBAL.bShowRewardPopup = false;
+                PopupMgr.Inst.ShowPopup(DEFINE.POPUP.POPUP_LOGIN);
+            }
+            if (GLOBAL.bDailyRewardShow)
+            {
+                PopupMgr.Inst.ShowPopup(DEFINE.POPUP.POPUP_DAILYBONUS);
+            }
+            if (GLOBAL.bEvtDailyRewardShow)
+            {
+                PopupMgr.Inst.ShowPopup(DEFINE.POPUP.POPUP_DAILYEVTBONUS);
+            }
+
+            SoundMgr.Inst.PlayBGM(SOUND.BGM, true);
+
+            EasyTouch.On_TouchStart += On_TouchStart;
+
+            StartGetEnergy();
+            StartGetMoney();
+        }
+
+        private void OnDestroy()
+        {
+            EasyTouch.On_TouchStart -= On_TouchStart;
+        }
+
+        #region INCOME
+
+        //초당 에너지 (재)시작
+        public void StartGetEnergy()
+        {
+            StopCoroutine("GetEnergy");
+            StartCoroutine("GetEnergy");
+        }
+
+        //초당 돈 (재)시작
+        public void StartGetMoney()
+        {
+            StopCoroutine("GetMoney");
+            StartCoroutine("GetMoney");
+        }
+
+        private IEnumerator GetEnergy()
+        {
+            while (true)
+            {
+                yield return new WaitForSeconds(1f);
+
+                //집 버프 적용
+                GLOBAL.fEnergy += GLOBAL.WaitEnergy * (100 + DEFINE.iHomeBuffVar[GLOBAL.iSelectBG]) / 100;
+                UiMgr.Inst.SetEnergy();
+                SlideMgr.Inst.SetDisplay();
+            }
+        }
+
+        private IEnumerator GetMoney()
+        {
+            while (true)
+            {
+                yield return new WaitForSeconds(1f);
+
+                //집 버프 적용
+                GLOBAL.fMoney += GLOBAL.WaitMoney * (100 + DEFINE.iHomeBuffVar[GLOBAL.iSelectBG]) / 100;
+                UiMgr.Inst.SetMoney();
+                SlideMgr.Inst.SetDisplay();
+            }
+        }
+
+        #endregion INCOME
+
+        #region TOUCH
+
+        //게임 화면 터치: 터치 에너지 획득
+        private void On_TouchStart(Gesture gesture)
+        {
+            if (GLOBAL.bPopupShow)
+                return;
+
+            GLOBAL.fEnergy += GLOBAL.TouchEnergy;
+            SoundMgr.Inst.PlaySFX(SOUND.SFX_TOUCH);
+            UiMgr.Inst.SetEnergy();
+
+            //튜토리얼 4: 근육 강화 후 터치
+            if (GLOBAL.bTuto && GLOBAL.tutoIdx == 4 && !GLOBAL.bTutoProcess[4])
+            {
+                TutoMgr.Inst.NextTuto();
+                TutoMgr.Inst.SetTuto();
+            }
+        }
+
+        #endregion TOUCH
+    }
+}

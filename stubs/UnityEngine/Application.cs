@@ -1,0 +1,27 @@
+// Stand-in for Unity's UnityEngine.Application and SystemLanguage (engine stand-in; not the real engine).
+using System.IO;
+
+namespace UnityEngine
+{
+    public enum SystemLanguage
+    {
+        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English,
+        Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian,
+        Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian,
+        Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified,
+        ChineseTraditional, Unknown
+    }
+
+    public static class Application
+    {
+        // stand-in: settable
+        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+        public static string persistentDataPath { get; set; } = Directory.GetCurrentDirectory();
+
+        // no browser: the address is logged
+        public static void OpenURL(string url)
+        {
+            Debug.Log("OpenURL: " + url);
+        }
+    }
+}
