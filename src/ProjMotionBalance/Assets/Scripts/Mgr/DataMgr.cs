@@ -544,6 +544,7 @@ namespace ELNOVO.Manager
             ES2.Save(false, "bFirst");
             SavePower();
             SaveMuscles();
+            SaveWorkouts();
             SaveJob();
             SaveMental();
             SaveSkills();
