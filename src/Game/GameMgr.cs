@@ -115,7 +115,6 @@ namespace Prj.Game
             if (GLOBAL.bTuto && GLOBAL.tutoIdx == 4 && !GLOBAL.bTutoProcess[4])
             {
                 TutoMgr.Inst.NextTuto();
-                TutoMgr.Inst.SetTuto();
             }
         }
 

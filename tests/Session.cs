@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using System.Text;
+using MuscleKing.Host;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MuscleKing.Tests
+{
+    // One game as the host boots it, in a save folder of its own; commands as a player types them.
+    public class Session : IDisposable
+    {
+        public readonly string sDir;
+        public Game game;
+
+        public Session(string dir = null)
+        {
+            sDir = dir ?? Path.Combine(Path.GetTempPath(), "mk-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(sDir);
+            game = Game.Boot(sDir);
+        }
+
+        // A new game played through the logo and the intro to the main screen.
+        public static Session Main()
+        {
+            Session s = new Session();
+            s.Do("wait 8");
+            return s;
+        }
+
+        // The same save folder started again, as a second run of the program.
+        public Session Restart()
+        {
+            game = Game.Boot(sDir);
+            return this;
+        }
+
+        // Runs the commands; returns all they printed.
+        public string Do(params string[] lines)
+        {
+            StringBuilder printed = new StringBuilder();
+            foreach (string line in lines)
+            {
+                printed.Append(game.Execute(line));
+            }
+            return printed.ToString();
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(sDir, true);
+        }
+    }
+}
