@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
@@ -18,12 +19,15 @@ namespace MuscleKing.Host
 
         static bool bRegistered;
 
+        // GLOBAL's statics as its type initializer left them (it runs once a process; invoking it again does nothing)
+        static Dictionary<FieldInfo, object> initialGlobals;
+
         Vector2 vPress;
 
         public static Game Boot(string saveDir)
         {
             PlayerLoop.Reset();
-            typeof(GLOBAL).TypeInitializer.Invoke(null, null);
+            ResetGlobals();
             Application.persistentDataPath = saveDir;
             if (!bRegistered)
             {
@@ -35,6 +39,26 @@ namespace MuscleKing.Host
             SceneManager.LoadScene(DEFINE.SCENE_NAME[(int)DEFINE.SCENE.TITLE]);
             PlayerLoop.Step();
             return new Game();
+        }
+
+        static void ResetGlobals()
+        {
+            if (initialGlobals == null)
+            {
+                initialGlobals = new Dictionary<FieldInfo, object>();
+                foreach (FieldInfo f in typeof(GLOBAL).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
+                {
+                    if (!f.IsLiteral && !f.IsInitOnly)
+                    {
+                        initialGlobals[f] = f.GetValue(null);
+                    }
+                }
+                return;
+            }
+            foreach (KeyValuePair<FieldInfo, object> f in initialGlobals)
+            {
+                f.Key.SetValue(null, f.Value);
+            }
         }
 
         // Runs one command; returns what it printed (Debug.Log lines included), which also goes to the output.
