@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using UnityEngine;
 
 namespace MuscleKing.Host
 {
@@ -20,6 +21,7 @@ namespace MuscleKing.Host
             {
                 game.Execute(line);
             }
+            Application.Quit();
         }
     }
 }

@@ -110,6 +110,7 @@ namespace MuscleKing.Tests
         // A save whose workouts and job earn, left 10 minutes ago.
         static void LeftTenMinutesAgo(Session s)
         {
+            s.Quit();
             ES2.Save((T_BigInteger)5, "WaitEnergy");
             ES2.Save((T_BigInteger)2, "WaitMoney");
             ES2.Save(DateTime.Now.AddMinutes(-10.5), "tRewardTime");
@@ -234,7 +235,7 @@ namespace MuscleKing.Tests
                 s.Do("click SlideMgr TouchWorkout", "click Workout0 TouchUpgrade");
                 s.Do("click SlideMgr TouchJob", "click Job0 TouchUpgrade", "wait 0.5", "click PopupJobunlock TouchClose");
                 s.Do("click SlideMgr TouchHome", "click Home1 TouchUpgrade");
-                s.Do("click SlideMgr TouchShop", "click Shop1 TouchUpgrade");
+                s.Do("click SlideMgr TouchShop", "click Shop1 TouchUpgrade", "tap");
                 T_BigInteger energy = GLOBAL.fEnergy;
                 T_BigInteger money = GLOBAL.fMoney;
 

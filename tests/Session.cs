@@ -13,12 +13,14 @@ namespace MuscleKing.Tests
     {
         public readonly string sDir;
         public Game game;
+        bool bRunning;
 
-        public Session(string dir = null)
+        public Session()
         {
-            sDir = dir ?? Path.Combine(Path.GetTempPath(), "mk-test-" + Guid.NewGuid().ToString("N"));
+            sDir = Path.Combine(Path.GetTempPath(), "mk-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(sDir);
             game = Game.Boot(sDir);
+            bRunning = true;
         }
 
         // A new game played through the logo and the intro to the main screen.
@@ -29,10 +31,22 @@ namespace MuscleKing.Tests
             return s;
         }
 
-        // The same save folder started again, as a second run of the program.
+        // The program ends as the host ends it at the end of its input.
+        public void Quit()
+        {
+            if (bRunning)
+            {
+                UnityEngine.Application.Quit();
+                bRunning = false;
+            }
+        }
+
+        // The program ends (if it runs), then starts again in the same save folder.
         public Session Restart()
         {
+            Quit();
             game = Game.Boot(sDir);
+            bRunning = true;
             return this;
         }
 

@@ -55,6 +55,14 @@ namespace Prj.Game
             EasyTouch.On_TouchStart -= On_TouchStart;
         }
 
+        //종료: 재화와 오프라인 보상 기준 시간 저장
+        private void OnApplicationQuit()
+        {
+            DataMgr.Inst.SaveEnergy();
+            DataMgr.Inst.SaveMoney();
+            DataMgr.Inst.SaveRewardTime();
+        }
+
         #region INCOME
 
         //초당 에너지 (재)시작

@@ -18,6 +18,15 @@ namespace UnityEngine
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
         public static string persistentDataPath { get; set; } = Directory.GetCurrentDirectory();
 
+        // the program ends: OnApplicationQuit on every active behaviour (the host calls it at the end of its input)
+        public static void Quit()
+        {
+            foreach (GameObject go in PlayerLoop.objects.ToArray())
+            {
+                go.SendMessage("OnApplicationQuit");
+            }
+        }
+
         // no browser: the address is logged
         public static void OpenURL(string url)
         {
