@@ -22,7 +22,7 @@ namespace MuscleKing.Host
             { "MiniGuage.gGuage", 4 }, { "MiniJudgement.gJudgement", 4 },
             { "Mini01.gBalls", 2 }, { "Mini01.gMainUI", 2 }, { "Mini01.gGuideUI", 2 },
             { "Mini04.gPersonImg", 3 }, { "Mini05.tCountown", 4 }, { "Mini06.gPersonImg", 2 },
-            { "UiMgr.gEff", 2 }, { "BgObject.gBg", 3 }, { "ShareManager.gTitle", 1 },
+            { "UiMgr.gEff", 2 }, { "ShareManager.gTitle", 1 },
         };
 
         static readonly Assembly Engine = typeof(GameObject).Assembly;

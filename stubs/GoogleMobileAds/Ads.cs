@@ -27,7 +27,7 @@ namespace GoogleMobileAds.Api
 
     public class AdFailedToLoadEventArgs : EventArgs
     {
-        public string Message { get; set; }
+        public string Message { get; }
     }
 
     public class Reward : EventArgs

@@ -6,10 +6,6 @@ namespace UnityEngine
         public float time;
         public string functionName;
 
-        public AnimationEvent()
-        {
-        }
-
         // stand-in: an event of a clip given to Animator.RegisterClip
         public AnimationEvent(float time, string functionName)
         {

@@ -9,8 +9,6 @@ namespace UnityEngine
         static readonly List<Collider2D> colliders = new List<Collider2D>();
         static HashSet<(Collider2D, Collider2D)> overlaps = new HashSet<(Collider2D, Collider2D)>();
 
-        public bool isTrigger;
-
         static Collider2D()
         {
             PlayerLoop.Frame += CheckTriggers;

@@ -38,7 +38,6 @@ namespace UnityEngine
 
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         double resumeAt;
-        bool realtime;
         Coroutine waitFor;
         int lastFrame;
 
@@ -66,8 +65,7 @@ namespace UnityEngine
             {
                 return waitFor.done;
             }
-            double now = realtime ? Time.m_Unscaled : Time.m_Time;
-            return now + 1e-5 >= resumeAt;
+            return Time.m_Time + 1e-5 >= resumeAt;
         }
 
         // runs to its next yield; a nested IEnumerator runs to its end first
@@ -76,7 +74,6 @@ namespace UnityEngine
             lastFrame = Time.frameCount;
             waitFor = null;
             resumeAt = 0;
-            realtime = false;
             while (!done)
             {
                 IEnumerator top = stack.Peek();
@@ -111,8 +108,8 @@ namespace UnityEngine
                 }
                 else if (y is WaitForSecondsRealtime)
                 {
-                    realtime = true;
-                    resumeAt = Time.m_Unscaled + ((WaitForSecondsRealtime)y).m_Seconds;
+                    // the stand-in's time is never scaled
+                    resumeAt = Time.m_Time + ((WaitForSecondsRealtime)y).m_Seconds;
                 }
                 else if (y is Coroutine)
                 {

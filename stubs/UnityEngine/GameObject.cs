@@ -16,10 +16,6 @@ namespace UnityEngine
         bool m_ActiveSelf = true;
         string m_Tag = "Untagged";
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, new Type[0])
         {
         }
@@ -82,7 +78,6 @@ namespace UnityEngine
         public bool active
         {
             get { return activeInHierarchy; }
-            set { SetActive(value); }
         }
 
         public void SetActive(bool value)
@@ -185,18 +180,6 @@ namespace UnityEngine
                 }
             }
             return default(T);
-        }
-
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in components)
-            {
-                if (type.IsInstanceOfType(c))
-                {
-                    return c;
-                }
-            }
-            return null;
         }
 
         public T GetComponentInChildren<T>()
@@ -376,38 +359,16 @@ namespace UnityEngine
             }
         }
 
-        // Instantiate: a prefab handle builds afresh; a scene object gives a shallow copy (same name, fresh components)
+        // Instantiate: a prefab handle builds afresh
         internal GameObject Clone(Transform parent)
         {
-            GameObject go;
-            if (m_PrefabPath != null)
-            {
-                Func<GameObject> build = Resources.Build(m_PrefabPath);
-                go = build != null ? build() : new GameObject(name);
-            }
-            else
-            {
-                go = new GameObject(name);
-                go.m_ActiveSelf = false;
-                if (m_Transform is RectTransform)
-                {
-                    go.AddComponent<RectTransform>();
-                }
-                go.m_Transform.CopyLocal(m_Transform);
-                go.tag = tag;
-                foreach (Component c in components)
-                {
-                    if (!(c is Transform))
-                    {
-                        go.AddComponent(c.GetType());
-                    }
-                }
-            }
+            Func<GameObject> build = Resources.Build(m_PrefabPath);
+            GameObject go = build != null ? build() : new GameObject(name);
             if (parent != null)
             {
                 go.m_Transform.SetParent(parent, false);
             }
-            go.SetActive(m_PrefabPath != null || m_ActiveSelf);
+            go.SetActive(true);
             return go;
         }
     }

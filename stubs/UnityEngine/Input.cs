@@ -6,9 +6,7 @@ namespace UnityEngine
     public enum KeyCode
     {
         None = 0,
-        Return = 13,
-        Escape = 27,
-        Space = 32
+        Escape = 27
     }
 
     public static class Input
@@ -16,11 +14,6 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
 
         public static bool GetKeyDown(KeyCode key)
-        {
-            return down.Contains(key);
-        }
-
-        public static bool GetKey(KeyCode key)
         {
             return down.Contains(key);
         }

@@ -5,25 +5,10 @@ namespace UnityEngine
 {
     public static class Mathf
     {
-        public const float PI = MathF.PI;
         public const float Deg2Rad = MathF.PI / 180f;
         public const float Rad2Deg = 180f / MathF.PI;
 
-        public static float Abs(float f) { return MathF.Abs(f); }
-        public static int Abs(int i) { return Math.Abs(i); }
-        public static float Min(float a, float b) { return a < b ? a : b; }
-        public static int Min(int a, int b) { return a < b ? a : b; }
-        public static float Max(float a, float b) { return a > b ? a : b; }
-        public static int Max(int a, int b) { return a > b ? a : b; }
-        public static float Sin(float f) { return MathF.Sin(f); }
-        public static float Cos(float f) { return MathF.Cos(f); }
-
         public static float Clamp(float value, float min, float max)
-        {
-            return value < min ? min : (value > max ? max : value);
-        }
-
-        public static int Clamp(int value, int min, int max)
         {
             return value < min ? min : (value > max ? max : value);
         }
@@ -32,19 +17,5 @@ namespace UnityEngine
         {
             return Clamp(value, 0f, 1f);
         }
-
-        public static float Lerp(float a, float b, float t)
-        {
-            return a + (b - a) * Clamp01(t);
-        }
-
-        public static bool Approximately(float a, float b)
-        {
-            return MathF.Abs(b - a) < MathF.Max(1e-6f * MathF.Max(MathF.Abs(a), MathF.Abs(b)), float.Epsilon * 8f);
-        }
-
-        public static int RoundToInt(float f) { return (int)MathF.Round(f, MidpointRounding.ToEven); }
-        public static int FloorToInt(float f) { return (int)MathF.Floor(f); }
-        public static int CeilToInt(float f) { return (int)MathF.Ceiling(f); }
     }
 }

@@ -52,14 +52,6 @@ namespace UnityEngine
             }
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null && routine.owner == this)
-            {
-                routine.Stop();
-            }
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine co in PlayerLoop.coroutines.ToArray())

@@ -52,11 +52,6 @@ namespace UnityEngine
             return base.GetHashCode();
         }
 
-        public override string ToString()
-        {
-            return name + " (" + GetType().FullName + ")";
-        }
-
         // immediate in the stand-in: OnDestroy, then the object leaves the scene
         public static void Destroy(Object obj)
         {
@@ -79,16 +74,6 @@ namespace UnityEngine
             obj.m_Destroyed = true;
         }
 
-        public static void Destroy(Object obj, float t)
-        {
-            if (t <= 0f)
-            {
-                Destroy(obj);
-                return;
-            }
-            PlayerLoop.DestroyLater(obj, t);
-        }
-
         public static void DestroyObject(Object obj)
         {
             Destroy(obj);
@@ -107,11 +92,6 @@ namespace UnityEngine
             }
         }
 
-        public static Object Instantiate(Object original)
-        {
-            return Instantiate(original, null);
-        }
-
         public static Object Instantiate(Object original, Transform parent)
         {
             if (original == null)
@@ -123,22 +103,7 @@ namespace UnityEngine
             {
                 return go.Clone(parent);
             }
-            Component c = original as Component;
-            if (c != null)
-            {
-                return c.gameObject.Clone(parent).GetComponent(c.GetType());
-            }
             throw new ArgumentException("Instantiate: " + original.GetType().Name + " cannot be instantiated in the stand-in.");
-        }
-
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)Instantiate((Object)original, null);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)Instantiate((Object)original, parent);
         }
 
         // first one on an object active in the scene

@@ -21,7 +21,6 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 
-        static readonly List<KeyValuePair<Object, double>> destroyLater = new List<KeyValuePair<Object, double>>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
         // one frame
@@ -58,15 +57,6 @@ namespace UnityEngine
                 if (!co.done && co.Ready())
                 {
                     co.MoveNext();
-                }
-            }
-
-            foreach (KeyValuePair<Object, double> d in destroyLater.ToArray())
-            {
-                if (Time.m_Time + 1e-5 >= d.Value)
-                {
-                    destroyLater.Remove(d);
-                    Object.Destroy(d.Key);
                 }
             }
 
@@ -114,7 +104,6 @@ namespace UnityEngine
             }
             objects.Clear();
             coroutines.Clear();
-            destroyLater.Clear();
             SceneManager.Clear();
             Resources.Clear();
             Time.Clear();
@@ -133,11 +122,6 @@ namespace UnityEngine
                     }
                 }
             }
-        }
-
-        internal static void DestroyLater(Object obj, float t)
-        {
-            destroyLater.Add(new KeyValuePair<Object, double>(obj, Time.m_Time + t));
         }
 
         // the scene's behaviours, objects in creation order, components in add order

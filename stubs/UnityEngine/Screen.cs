@@ -3,8 +3,7 @@ namespace UnityEngine
 {
     public static class Screen
     {
-        // stand-in: settable
-        public static int width { get; set; } = 720;
-        public static int height { get; set; } = 1280;
+        public static int width { get; } = 720;
+        public static int height { get; } = 1280;
     }
 }

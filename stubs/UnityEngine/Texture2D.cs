@@ -1,15 +1,7 @@
-// Stand-in for Unity's UnityEngine.Texture2D (engine stand-in; not the real engine): a size only, no pixels.
+// Stand-in for Unity's UnityEngine.Texture2D (engine stand-in; not the real engine): no pixels (the game keeps none).
 namespace UnityEngine
 {
     public class Texture2D
     {
-        public int width;
-        public int height;
-
-        public Texture2D(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-        }
     }
 }

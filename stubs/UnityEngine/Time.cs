@@ -4,13 +4,10 @@ namespace UnityEngine
     public static class Time
     {
         internal static double m_Time;
-        internal static double m_Unscaled;
-
-        public static float timeScale { get; set; } = 1f;
 
         public static float deltaTime
         {
-            get { return PlayerLoop.FrameTime * timeScale; }
+            get { return PlayerLoop.FrameTime; }
         }
 
         public static float time
@@ -20,7 +17,7 @@ namespace UnityEngine
 
         public static float unscaledTime
         {
-            get { return (float)m_Unscaled; }
+            get { return (float)m_Time; }
         }
 
         public static int frameCount { get; private set; }
@@ -28,16 +25,13 @@ namespace UnityEngine
         internal static void Advance()
         {
             frameCount++;
-            m_Time += deltaTime;
-            m_Unscaled += PlayerLoop.FrameTime;
+            m_Time += PlayerLoop.FrameTime;
         }
 
         internal static void Clear()
         {
             frameCount = 0;
             m_Time = 0;
-            m_Unscaled = 0;
-            timeScale = 1f;
         }
     }
 }

@@ -20,11 +20,6 @@ namespace UnityEngine
             set { SetParent(value, true); }
         }
 
-        public void SetParent(Transform p)
-        {
-            SetParent(p, true);
-        }
-
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (p == m_Parent)
@@ -85,29 +80,6 @@ namespace UnityEngine
             localScale = t.localScale;
         }
 
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
-        }
-
-        // a direct child by name
-        public Transform Find(string n)
-        {
-            foreach (Transform child in children)
-            {
-                if (child.name == n)
-                {
-                    return child;
-                }
-            }
-            return null;
-        }
-
         public IEnumerator GetEnumerator()
         {
             return children.ToArray().GetEnumerator();
@@ -124,12 +96,6 @@ namespace UnityEngine
         {
             get { return localRotation; }
             set { localRotation = value; }
-        }
-
-        public Vector3 eulerAngles
-        {
-            get { return localRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
         }
 
         public Vector3 localEulerAngles
@@ -156,22 +122,9 @@ namespace UnityEngine
         {
             localEulerAngles = localEulerAngles + new Vector3(xAngle, yAngle, zAngle);
         }
-
-        public void Rotate(Vector3 eulers)
-        {
-            Rotate(eulers.x, eulers.y, eulers.z);
-        }
     }
 
     public class RectTransform : Transform
     {
-        public Vector2 sizeDelta { get; set; }
-
-        // alias of localPosition x, y
-        public Vector2 anchoredPosition
-        {
-            get { return new Vector2(localPosition.x, localPosition.y); }
-            set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        }
     }
 }

@@ -10,8 +10,6 @@ namespace VoxelBusters.NativePlugins
 
     public enum eLeaderboardTimeScope
     {
-        TODAY,
-        WEEK,
         ALL_TIME
     }
 

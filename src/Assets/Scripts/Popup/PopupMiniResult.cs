@@ -43,48 +43,7 @@ namespace Prj.Popup
             tBest.text = GLOBAL.miniBestScore[i].ToString();
             SetReward();
         }
-
-        public override void OnHidePopup(bool callback)
-        {
-            base.OnHidePopup(callback);
-        }
-
-        public override void OnHidePopupNow(bool callback)
-        {
-            base.OnHidePopupNow(callback);
-        }
-
-        public override void OnUpdatePopup()
-        {
-            base.OnUpdatePopup();
-        }
         #endregion
-
-        public override void OnSetPopupData()
-        {
-            base.OnSetPopupData();
-
-            ShowDelegate = new OnDelegateShowCallBack(OnShowCallBack);
-            HideDelegate = new OnDelegateShowCallBack(OnHideCallBack);
-
-            m_Trans.localPosition = DEFINE.STARTPOS;
-            this.gameObject.SetActive(false);
-        }
-
-        public override void OnSetPopupButton()
-        {
-            base.OnSetPopupButton();
-        }
-
-        private void OnShowCallBack()
-        {
-        }
-
-        private void OnHideCallBack()
-        {
-            m_Trans.localPosition = DEFINE.STARTPOS;
-            this.gameObject.SetActive(false);
-        }
 
         void SetReward()
         {

@@ -12,44 +12,6 @@ namespace Prj.Popup
     // POPUP_MINI_TUTORIAL01 ~ 07
     public class PopupMiniTutorial : BasePopup
     {
-        public override void OnShowPopup(bool callback)
-        {
-            base.OnShowPopup(callback);
-        }
-        public override void OnHidePopup(bool callback)
-        {
-            base.OnHidePopup(callback);
-        }
-        public override void OnHidePopupNow(bool callback)
-        {
-            base.OnHidePopupNow(callback);
-        }
-        public override void OnUpdatePopup()
-        {
-            base.OnUpdatePopup();
-        }
-        public override void OnSetPopupData()
-        {
-            base.OnSetPopupData();
-            ShowDelegate = new OnDelegateShowCallBack(OnShowCallBack);
-            HideDelegate = new OnDelegateShowCallBack(OnHideCallBack);
-            m_Trans.localPosition = DEFINE.STARTPOS;
-            gameObject.SetActive(false);
-        }
-        public override void OnSetPopupButton()
-        {
-            base.OnSetPopupButton();
-        }
-        private void OnShowCallBack()
-        {
-
-        }
-        private void OnHideCallBack()
-        {
-            m_Trans.localPosition = DEFINE.STARTPOS;
-            gameObject.SetActive(false);
-        }
-
         public void TouchStart()
         {
             if (!GLOBAL.bTouch) { return; }
