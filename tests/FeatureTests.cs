@@ -29,7 +29,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void ConfigOptionsTurnSoundsOffAndComeBackAfterARestart()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 s.Do("click Popup ShowPopup POPUP_CONFIG", "wait 0.5", "click PopupConfig TouchBgm", "click PopupConfig TouchSfx");
                 Assert.False(GLOBAL.bBGM);
@@ -54,7 +54,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void AchievementReachedShowsItsClaimButtonAndTheClaimPaysJewels()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.BUY_HOME] = 1;
                 GLOBAL.iJewel = 5;
@@ -82,7 +82,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void DailyBonusOpensOnANewDayPaysTheDayAndWrapsAfterDaySix()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 ES2.Save("2000/01/01", "sNowdate");
                 s.Restart();
@@ -120,7 +120,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void OfflineRewardOpensAtStartAndItsAdDoublesIt()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 LeftTenMinutesAgo(s);
                 string popup = s.Do("wait 0.5", "show PopupLogin");
@@ -149,7 +149,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void AdBoxPlaysTheAdThenItsRewardPopupPaysOnClose()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 GLOBAL.WaitEnergy = 4;
                 s.Do("click Popup ShowPopup POPUP_AD", "wait 0.5");
@@ -187,7 +187,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void TutorialRunsFromItsFirstStepToCompletion()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 GLOBAL.fEnergy = 5000;
                 GLOBAL.fMoney = 1000;
@@ -225,7 +225,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void ProgressIsKeptAcrossTwoRuns()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 GLOBAL.bTutoCompleted = true;
                 GLOBAL.fEnergy = 1000;
@@ -276,7 +276,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void OfflineRewardCountsWholeMinutesUpTo180AndOnlyOnce()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 GLOBAL.WaitEnergy = 2;
                 GLOBAL.WaitMoney = 3;
@@ -316,7 +316,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void SkillTimersRunOnThroughAnAbsence()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 ES2.Save(Skill(true, true, 100f), "skills0");
                 ES2.Save(Skill(true, true, 20f), "skills1");

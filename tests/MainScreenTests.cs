@@ -9,7 +9,7 @@ namespace MuscleKing.Tests
         // A new game on the main screen with its tutorial done, as a save after it holds.
         static Session Play()
         {
-            Session s = Session.Main();
+            Session s = Session.OnMainScreen();
             GLOBAL.bTutoCompleted = true;
             return s;
         }

@@ -47,7 +47,7 @@ namespace MuscleKing.Tests
             b++;
             Assert.Equal("9223372036854775808", b.ToString());
             Assert.True(b > long.MaxValue);
-            Assert.True(a > b && b < a && a >= a && a <= a && a != b);
+            Assert.True(a > b && b < a && a >= b && b <= a && a != b);
             Assert.True((T_BigInteger)5 == 5 && (T_BigInteger)5 != 6 && (T_BigInteger)5 < 6 && (T_BigInteger)5 <= 5 && (T_BigInteger)5 >= 5);
             Assert.True(T_BigInteger.Parse("-1") < 0);
             Assert.Equal(long.MaxValue, (long)((T_BigInteger)long.MaxValue));
@@ -85,7 +85,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void SaveDataComesBackThroughLoadDataForEverySavedType()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 GLOBAL.bTutoCompleted = true;
                 GLOBAL.bJobUnlock[2] = true;
@@ -144,7 +144,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void MuscleLevelUpRaisesCostAndTouchPowerByTheLevelRatio()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 GLOBAL.bTutoCompleted = true;
                 GLOBAL.fEnergy = 100;
@@ -186,7 +186,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void WorkoutCostGrowsFifteenPercentAndEnergyFollowsTheCost()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 GLOBAL.bTutoCompleted = true;
                 GLOBAL.fEnergy = 25000;
@@ -224,7 +224,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void ShopPacksGiveThreeHoursOfIncomeForAHundredJewels()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 GLOBAL.bTutoCompleted = true;
                 GLOBAL.iJewel = 250;
@@ -248,7 +248,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void MiniResultPaysScoreTimesRatesThenCoolsTheJobTenMinutes()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 GLOBAL.bTutoCompleted = true;
                 GLOBAL.bJobUnlock[1] = true;
@@ -294,7 +294,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void SteroidCooldownCountsDownEachSecondAndEnds()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 GLOBAL.bTutoCompleted = true;
                 GLOBAL.MainMuscleStat.iLevel = 15;
@@ -330,7 +330,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void SecondPopupWaitsForTheFirstAndTapsAreIgnoredMeanwhile()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 GLOBAL.bTutoCompleted = true;
                 s.Do("click Popup ShowPopup POPUP_CONFIG", "wait 1");
@@ -354,7 +354,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void PopupsAreRefusedWhileTheTutorialShows()
         {
-            using (Session s = Session.Main())
+            using (Session s = Session.OnMainScreen())
             {
                 // energy for the first muscle level-up starts the tutorial; it auto-advances to the muscle step
                 GLOBAL.fEnergy = 15;

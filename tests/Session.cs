@@ -24,7 +24,7 @@ namespace MuscleKing.Tests
         }
 
         // A new game played through the logo and the intro to the main screen.
-        public static Session Main()
+        public static Session OnMainScreen()
         {
             Session s = new Session();
             s.Do("wait 8");
