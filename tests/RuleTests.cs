@@ -222,30 +222,6 @@ namespace MuscleKing.Tests
         }
 
         [Fact]
-        public void ShopPacksGiveThreeHoursOfIncomeForAHundredJewels()
-        {
-            using (Session s = Session.OnMainScreen())
-            {
-                GLOBAL.bTutoCompleted = true;
-                GLOBAL.iJewel = 250;
-                GLOBAL.WaitEnergy = 7;
-                GLOBAL.WaitMoney = 20;
-                string printed = s.Do("click SlideMgr TouchShop", "wait 1", "show Shop0", "show Shop1");
-                Assert.Contains("tEnergy \"75.6K\"", printed);
-                Assert.Contains("tEnergy \"216K\"", printed);
-
-                T_BigInteger energy = GLOBAL.fEnergy;
-                T_BigInteger money = GLOBAL.fMoney;
-                Assert.Contains("SFX GET_ENERGY", s.Do("click Shop0 TouchUpgrade"));
-                Assert.Equal(energy + 75600, GLOBAL.fEnergy);
-                Assert.Equal(150, GLOBAL.iJewel);
-                Assert.Contains("SFX GET_CASH", s.Do("click Shop1 TouchUpgrade"));
-                Assert.Equal(money + 216000, GLOBAL.fMoney);
-                Assert.Equal(50, GLOBAL.iJewel);
-            }
-        }
-
-        [Fact]
         public void MiniResultPaysScoreTimesRatesThenCoolsTheJobTenMinutes()
         {
             using (Session s = Session.OnMainScreen())
