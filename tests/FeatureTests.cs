@@ -225,9 +225,8 @@ namespace MuscleKing.Tests
         [Fact]
         public void ProgressIsKeptAcrossTwoRuns()
         {
-            using (Session s = Session.OnMainScreen())
+            using (Session s = Session.PastTutorial())
             {
-                GLOBAL.bTutoCompleted = true;
                 GLOBAL.fEnergy = 1000;
                 GLOBAL.fMoney = 2000;
                 GLOBAL.iJewel = 150;

@@ -6,14 +6,6 @@ namespace MuscleKing.Tests
 {
     public class MainScreenTests
     {
-        // A new game on the main screen with its tutorial done, as a save after it holds.
-        static Session Play()
-        {
-            Session s = Session.OnMainScreen();
-            GLOBAL.bTutoCompleted = true;
-            return s;
-        }
-
         // Waits frame by frame until the once-a-second incomes have just paid (needs WaitEnergy > 0).
         static void AfterTick(Session s)
         {
@@ -32,7 +24,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void TapAddsTouchPowerToEnergyAndCounter()
         {
-            using (Session s = Play())
+            using (Session s = Session.PastTutorial())
             {
                 GLOBAL.TouchEnergy = 400;
                 string printed = s.Do("tap", "tap", "tap", "show UiMgr");
@@ -45,7 +37,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void IncomesPayEachSecondMoreWithBetterHome()
         {
-            using (Session s = Play())
+            using (Session s = Session.PastTutorial())
             {
                 GLOBAL.WaitEnergy = 10;
                 GLOBAL.WaitMoney = 20;
@@ -71,7 +63,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void MuscleLevelUpPaysEnergyAndRaisesTouchPower()
         {
-            using (Session s = Play())
+            using (Session s = Session.PastTutorial())
             {
                 GLOBAL.fEnergy = 100;
                 s.Do("click SlideMgr TouchMuscle");
@@ -90,7 +82,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void SkillUnlocksByMuscleLevelAndLevelsUpForMoney()
         {
-            using (Session s = Play())
+            using (Session s = Session.PastTutorial())
             {
                 GLOBAL.MainMuscleStat.iLevel = 10;
                 GLOBAL.fMoney = 150;
@@ -110,7 +102,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void SteroidGivesEnergyByItsTableThenCoolsDown()
         {
-            using (Session s = Play())
+            using (Session s = Session.PastTutorial())
             {
                 GLOBAL.MainMuscleStat.iLevel = 15;
                 GLOBAL.skills[2].iLevel = 3;
@@ -132,7 +124,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void RechargeSkillPlaysRewardedAdThenActivatesAndReadiesOtherSkills()
         {
-            using (Session s = Play())
+            using (Session s = Session.PastTutorial())
             {
                 GLOBAL.MainMuscleStat.iLevel = 20;
                 GLOBAL.skills[0].iLevel = 1;
@@ -156,7 +148,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void WorkoutPurchasePlacesEquipmentAndLevelUpRaisesEnergyPerSecond()
         {
-            using (Session s = Play())
+            using (Session s = Session.PastTutorial())
             {
                 GLOBAL.fEnergy = 100;
                 s.Do("click SlideMgr TouchWorkout");
@@ -181,7 +173,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void JobUnlockShowsItsPopupAndSelectionSetsMoneyPerSecond()
         {
-            using (Session s = Play())
+            using (Session s = Session.PastTutorial())
             {
                 GLOBAL.MainMuscleStat.iLevel = 5;
                 GLOBAL.bJobUnlock[0] = true;
@@ -205,7 +197,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void HomePurchasePaysMoneyAndBuffsIncomeSelectingOwnedIsFree()
         {
-            using (Session s = Play())
+            using (Session s = Session.PastTutorial())
             {
                 GLOBAL.fMoney = 1500;
                 GLOBAL.WaitMoney = 100;
@@ -228,7 +220,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void SkinPurchasePaysJewelsWearingIsSaved()
         {
-            using (Session s = Play())
+            using (Session s = Session.PastTutorial())
             {
                 GLOBAL.iJewel = 120;
                 s.Do("click SlideMgr TouchSkin", "click SkinSld TouchSelect 1");
@@ -255,7 +247,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void ShopEnergyAndMoneyPacksCostJewels()
         {
-            using (Session s = Play())
+            using (Session s = Session.PastTutorial())
             {
                 GLOBAL.iJewel = 250;
                 GLOBAL.WaitEnergy = 2;
@@ -276,7 +268,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void JewelPackDeclinedGrantsNothingPaidGrantsAndSaves()
         {
-            using (Session s = Play())
+            using (Session s = Session.PastTutorial())
             {
                 string printed = s.Do("click SlideMgr TouchShop", "click Shop2 TouchUpgrade");
                 Assert.Contains("IAP OnPurchaseFailed", printed);
@@ -297,7 +289,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void TooLittleEnergyOrMoneyRefusesUpgrades()
         {
-            using (Session s = Play())
+            using (Session s = Session.PastTutorial())
             {
                 GLOBAL.MainMuscleStat.iLevel = 10;
                 GLOBAL.MainMuscleStat.fLevelUpCost = 500;
@@ -334,7 +326,7 @@ namespace MuscleKing.Tests
         [Fact]
         public void TooLittleJewelsOrMuscleLevelLeavesNothingToPress()
         {
-            using (Session s = Play())
+            using (Session s = Session.PastTutorial())
             {
                 GLOBAL.iJewel = 90;
                 GLOBAL.WaitEnergy = 5;

@@ -13,8 +13,7 @@ namespace MuscleKing.Tests
         // A save at this muscle level with the tutorial done, the skills unlocked and the job unlocked and taken.
         static Session Arrange(DEFINE.JOB job, int iLevel)
         {
-            Session s = Session.OnMainScreen();
-            GLOBAL.bTutoCompleted = true;
+            Session s = Session.PastTutorial();
             GLOBAL.MainMuscleStat.iLevel = iLevel;
             foreach (Prj.Data.BaseSkillStat skill in GLOBAL.skills)
             {

@@ -85,9 +85,8 @@ namespace MuscleKing.Tests
         [Fact]
         public void SaveDataComesBackThroughLoadDataForEverySavedType()
         {
-            using (Session s = Session.OnMainScreen())
+            using (Session s = Session.PastTutorial())
             {
-                GLOBAL.bTutoCompleted = true;
                 GLOBAL.bJobUnlock[2] = true;
                 GLOBAL.MyJob = DEFINE.JOB.JOB_BOXING;
                 GLOBAL.bHomeUnlock[3] = true;
@@ -144,9 +143,8 @@ namespace MuscleKing.Tests
         [Fact]
         public void MuscleLevelUpRaisesCostAndTouchPowerByTheLevelRatio()
         {
-            using (Session s = Session.OnMainScreen())
+            using (Session s = Session.PastTutorial())
             {
-                GLOBAL.bTutoCompleted = true;
                 GLOBAL.fEnergy = 100;
                 s.Do("click SlideMgr TouchMuscle", "wait 1");
 
@@ -186,9 +184,8 @@ namespace MuscleKing.Tests
         [Fact]
         public void WorkoutCostGrowsFifteenPercentAndEnergyFollowsTheCost()
         {
-            using (Session s = Session.OnMainScreen())
+            using (Session s = Session.PastTutorial())
             {
-                GLOBAL.bTutoCompleted = true;
                 GLOBAL.fEnergy = 25000;
                 s.Do("click SlideMgr TouchWorkout", "wait 1");
 
@@ -224,9 +221,8 @@ namespace MuscleKing.Tests
         [Fact]
         public void MiniResultPaysScoreTimesRatesThenCoolsTheJobTenMinutes()
         {
-            using (Session s = Session.OnMainScreen())
+            using (Session s = Session.PastTutorial())
             {
-                GLOBAL.bTutoCompleted = true;
                 GLOBAL.bJobUnlock[1] = true;
                 GLOBAL.MyJob = DEFINE.JOB.JOB_GOLF;
                 GLOBAL.miniBestScore[1] = 50;
@@ -270,9 +266,8 @@ namespace MuscleKing.Tests
         [Fact]
         public void SteroidCooldownCountsDownEachSecondAndEnds()
         {
-            using (Session s = Session.OnMainScreen())
+            using (Session s = Session.PastTutorial())
             {
-                GLOBAL.bTutoCompleted = true;
                 GLOBAL.MainMuscleStat.iLevel = 15;
                 GLOBAL.skills[2].iLevel = 1;
                 s.Do("wait 1");
@@ -306,9 +301,8 @@ namespace MuscleKing.Tests
         [Fact]
         public void SecondPopupWaitsForTheFirstAndTapsAreIgnoredMeanwhile()
         {
-            using (Session s = Session.OnMainScreen())
+            using (Session s = Session.PastTutorial())
             {
-                GLOBAL.bTutoCompleted = true;
                 s.Do("click Popup ShowPopup POPUP_CONFIG", "wait 1");
                 string printed = s.Do("click Popup ShowPopup POPUP_ACHIVEMENT", "wait 1", "show Popup");
                 Assert.Contains("PopupConfig", printed);

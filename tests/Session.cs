@@ -31,6 +31,14 @@ namespace MuscleKing.Tests
             return s;
         }
 
+        // A game whose save has the tutorial done, on the main screen.
+        public static Session PastTutorial()
+        {
+            Session s = OnMainScreen();
+            ELNOVO.Global.GLOBAL.bTutoCompleted = true;
+            return s;
+        }
+
         // The program ends as the host ends it at the end of its input.
         public void Quit()
         {
