@@ -24,15 +24,10 @@ namespace MuscleKing.Host
             }
         }
 
-        // The popup class is the one named after the prefab; the mini tutorials share one; the rest are plain.
+        // The popup class is the one named after the prefab; the mini tutorials share one.
         static Type Class(string name)
         {
-            Type t = typeof(BasePopup).Assembly.GetType("Prj.Popup." + name);
-            if (t != null && typeof(BasePopup).IsAssignableFrom(t))
-            {
-                return t;
-            }
-            return name.StartsWith("PopupMiniTutorial") ? typeof(PopupMiniTutorial) : typeof(BasePopup);
+            return typeof(BasePopup).Assembly.GetType("Prj.Popup." + name) ?? typeof(PopupMiniTutorial);
         }
 
         // Built inactive: Instantiate activates it.

@@ -17,7 +17,7 @@ namespace MuscleKing.Host
 
             Game game = Game.Boot(saveDir);
             string line;
-            while ((line = Console.ReadLine()) != null)
+            while (!PlayerLoop.bQuit && (line = Console.ReadLine()) != null)
             {
                 game.Execute(line);
             }

@@ -185,6 +185,38 @@ namespace MuscleKing.Tests
         }
 
         [Fact]
+        public void QuitPopupStaysInTheGameOrQuitsWithTheProgressSaved()
+        {
+            using (Session s = Session.PastTutorial())
+            {
+                s.Do("back", "wait 0.5", "click PopupQuit TouchClose", "wait 0.5", "tap");
+                Assert.False(GLOBAL.bPopupShow);
+                Assert.Equal((T_BigInteger)1, GLOBAL.fEnergy);
+
+                s.Do("back", "wait 0.5", "click PopupQuit TouchQuit");
+                Assert.True(UnityEngine.PlayerLoop.bQuit);
+                s.Restart().Do("wait 1");
+                Assert.Equal((T_BigInteger)1, GLOBAL.fEnergy);
+            }
+        }
+
+        [Fact]
+        public void SkillUnlockPopupClosesAndTapsCountAgain()
+        {
+            using (Session s = Session.PastTutorial())
+            {
+                GLOBAL.MainMuscleStat.iLevel = 15;
+                s.Do("wait 0.5", "tap");
+                Assert.True(GLOBAL.bPopupShow);
+                Assert.Equal((T_BigInteger)0, GLOBAL.fEnergy);
+
+                s.Do("click PopupSkillUnlock TouchClose", "wait 0.5", "tap");
+                Assert.False(GLOBAL.bPopupShow);
+                Assert.Equal((T_BigInteger)1, GLOBAL.fEnergy);
+            }
+        }
+
+        [Fact]
         public void TutorialRunsFromItsFirstStepToCompletion()
         {
             using (Session s = Session.OnMainScreen())

@@ -13,9 +13,14 @@ namespace UnityEngine
         public static SystemLanguage systemLanguage { get; } = SystemLanguage.English;
         public static string persistentDataPath { get; set; } = Directory.GetCurrentDirectory();
 
-        // the program ends: OnApplicationQuit on every active behaviour (the host calls it at the end of its input)
+        // the program ends: OnApplicationQuit on every active behaviour, once (the game's quit button, or the host at the end of its input)
         public static void Quit()
         {
+            if (PlayerLoop.bQuit)
+            {
+                return;
+            }
+            PlayerLoop.bQuit = true;
             foreach (GameObject go in PlayerLoop.objects.ToArray())
             {
                 go.SendMessage("OnApplicationQuit");

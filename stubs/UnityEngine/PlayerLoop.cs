@@ -14,6 +14,9 @@ namespace UnityEngine
         // each Step after the coroutines (MEC, DOTween, Animator, 2D triggers)
         public static event Action Frame;
 
+        // set by Application.Quit: the program has ended (the host stops reading commands)
+        public static bool bQuit { get; internal set; }
+
         // raised by Reset: the other stand-ins drop their state
         public static event Action Cleared;
 
@@ -108,6 +111,7 @@ namespace UnityEngine
             Resources.Clear();
             Time.Clear();
             Input.EndFrame();
+            bQuit = false;
             if (Cleared != null)
             {
                 foreach (Action hook in Cleared.GetInvocationList())

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+namespace Prj.Popup
+{
+	public class PopupQuit : BasePopup
+	{
+		public void TouchClose()
+		{
+			Debug.Log("TouchClose");
+
+			if (!ELNOVO.Global.GLOBAL.bTouch) { return; }
+			ELNOVO.Global.GLOBAL.bTouch = false;
+
+			ELNOVO.Manager.SoundMgr.Inst.PlaySFX(ELNOVO.Global.SOUND.BTN);
+
+			PopupMgr.Inst.HidePopup();
+		}
+
+		public void TouchQuit()
+		{
+			Debug.Log("TouchQuit");
+
+			if (!ELNOVO.Global.GLOBAL.bTouch) { return; }
+			ELNOVO.Global.GLOBAL.bTouch = false;
+
+			ELNOVO.Manager.SoundMgr.Inst.PlaySFX(ELNOVO.Global.SOUND.BTN);
+
+			Application.Quit();
+		}
+	}
+}
