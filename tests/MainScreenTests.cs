@@ -118,6 +118,11 @@ namespace MuscleKing.Tests
                 Is(1000, GLOBAL.fEnergy);
                 Assert.Equal(298f, GLOBAL.skills[2].fCooltime);
                 Assert.Contains("tTime \"04:58\"", printed);
+
+                s.Restart().Do("wait 1");
+                Assert.Equal(3, GLOBAL.skills[2].iLevel);
+                Assert.True(GLOBAL.skills[2].bCooldown);
+                Assert.False(GLOBAL.bPopupShow);
             }
         }
 
@@ -255,8 +260,9 @@ namespace MuscleKing.Tests
                 AfterTick(s);
                 T_BigInteger e = GLOBAL.fEnergy;
                 T_BigInteger m = GLOBAL.fMoney;
-                string printed = s.Do("click SlideMgr TouchShop", "show Shop0", "click Shop0 TouchUpgrade", "click Shop1 TouchUpgrade");
+                string printed = s.Do("click SlideMgr TouchShop", "show Shop0", "click Shop0 TouchUpgrade", "click Shop1 TouchUpgrade", "show UiMgr");
                 Assert.Contains("tEnergy \"21.6K\"", printed);
+                Assert.Contains("tJewel \"50\"", printed);
                 Is(e + 21600, GLOBAL.fEnergy);
                 Is(m + 32400, GLOBAL.fMoney);
                 Assert.Equal(50, GLOBAL.iJewel);

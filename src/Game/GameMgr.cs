@@ -55,12 +55,13 @@ namespace Prj.Game
             EasyTouch.On_TouchStart -= On_TouchStart;
         }
 
-        //종료: 재화와 오프라인 보상 기준 시간 저장
+        //종료: 재화, 오프라인 보상 기준 시간, 스킬 저장
         private void OnApplicationQuit()
         {
             DataMgr.Inst.SaveEnergy();
             DataMgr.Inst.SaveMoney();
             DataMgr.Inst.SaveRewardTime();
+            DataMgr.Inst.SaveSkills();
         }
 
         #region INCOME

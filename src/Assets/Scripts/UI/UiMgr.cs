@@ -42,7 +42,6 @@ namespace Prj.UI
         private void Start()
         {
             SetMusclePoint();
-            SetJewel();
         }
 
         public void SetEnergy()
@@ -60,11 +59,12 @@ namespace Prj.UI
             tJewel.text = GLOBAL.iJewel.ToString();
         }
 
-        //에너지, 돈
+        //에너지, 돈, 보석
         public void SetMusclePoint()
         {
             SetEnergy();
             SetMoney();
+            SetJewel();
         }
 
         //획득 이펙트 잠깐 보이기
