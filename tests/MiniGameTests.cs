@@ -139,12 +139,31 @@ namespace MuscleKing.Tests
         }
 
         [Fact]
-        public void SprintRunsTheTrackAfterTheCountdown()
+        public void SprintKeepsTheFasterTimeAsBestReportsItAsATimeAndPaysItMore()
         {
-            using (Session s = Start(DEFINE.JOB.JOB_ATHLETE, 50))
+            using (Session s = Start(DEFINE.JOB.JOB_ATHLETE, 300))
             {
-                s.Do("wait 25");
-                Finish(s, DEFINE.JOB.JOB_ATHLETE);
+                // taps speed the runner up once the countdown is over
+                for (int i = 0; i < 1200 && GLOBAL.miniScore == 0; i++)
+                {
+                    s.Do("tap");
+                }
+                s.Do("wait 1");
+                int fast = GLOBAL.miniScore;
+                int fastFan = GLOBAL.miniFan;
+                Assert.InRange(fast, 1, 999);
+                Assert.Equal(new List<long> { fast * 10 }, NPBinding.GameServices.GetScores(LeaderboardNames.MINI6_SCORE));
+                s.Do("click PopupMiniResult TouchClose", "wait 1");
+                Assert.Equal(fastFan, GLOBAL.iFan);
+
+                s.Do("click SlideMgr TouchJob", "wait 1", "click Job5 TouchAd", "wait 1", "click PopupCooltime ShowAd", "wait 1");
+                Play(s, DEFINE.JOB.JOB_ATHLETE);
+                string printed = s.Do("wait 25", "show PopupMiniResult");
+                Assert.True(GLOBAL.miniScore > fast);
+                Assert.Contains("tBest \"" + fast + "\"", printed);
+                Assert.Equal(fast, GLOBAL.miniBestScore[5]);
+                Assert.Equal(new List<long> { fast * 10 }, NPBinding.GameServices.GetScores(LeaderboardNames.MINI6_SCORE));
+                Assert.InRange(GLOBAL.miniFan, 0, fastFan - 1);
             }
         }
 

@@ -252,6 +252,8 @@ namespace ELNOVO.Global
         public const int MINI_MAX = 8;
         public static readonly int[] MINI_FAN_RATE = { 1, 2, 2, 2, 5, 1, 2, 10 };
         public static readonly int[] MINI_JEWEL_RATE = { 1, 1, 1, 1, 2, 0, 1, 5 };
+        // 달리기 (시간 기록) 보상 점수: 기준 시간 - 기록 (1/100 초)
+        public const int MINI_TIME_PAR = 2000;
         #endregion JOB
 
         #region HOME

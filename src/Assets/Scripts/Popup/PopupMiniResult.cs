@@ -30,14 +30,24 @@ namespace Prj.Popup
             bGet = true;
 
             int i = GLOBAL.iSelectMiniType;
-            if (GLOBAL.miniScore > GLOBAL.miniBestScore[i])
+            // the sprint scores its time (1/100 s): the lowest is the best
+            bool bTimed = i == (int)DEFINE.JOB.JOB_ATHLETE;
+            if (bTimed ? GLOBAL.miniBestScore[i] == 0 || GLOBAL.miniScore < GLOBAL.miniBestScore[i] : GLOBAL.miniScore > GLOBAL.miniBestScore[i])
             {
                 // new best
                 GLOBAL.miniBestScore[i] = GLOBAL.miniScore;
-                GameCenterManager.Inst.reportScore(sLeaderboard[i], GLOBAL.miniScore);
+                if (bTimed)
+                {
+                    GameCenterManager.Inst.reportTimeScore(sLeaderboard[i], GLOBAL.miniScore * 10);
+                }
+                else
+                {
+                    GameCenterManager.Inst.reportScore(sLeaderboard[i], GLOBAL.miniScore);
+                }
             }
-            GLOBAL.miniFan = GLOBAL.miniScore * DEFINE.MINI_FAN_RATE[i];
-            GLOBAL.miniJewel = GLOBAL.miniScore * DEFINE.MINI_JEWEL_RATE[i];
+            int iPoint = bTimed ? System.Math.Max(0, DEFINE.MINI_TIME_PAR - GLOBAL.miniScore) : GLOBAL.miniScore;
+            GLOBAL.miniFan = iPoint * DEFINE.MINI_FAN_RATE[i];
+            GLOBAL.miniJewel = iPoint * DEFINE.MINI_JEWEL_RATE[i];
 
             tScore.text = GLOBAL.miniScore.ToString();
             tBest.text = GLOBAL.miniBestScore[i].ToString();
