@@ -103,6 +103,7 @@ namespace MuscleKing.Tests
                 GLOBAL.bMiniCool[2] = false;
                 DateTime t0 = DateTime.Now;
                 DataMgr.Inst.SaveData();
+                s.Quit();
                 DateTime t1 = DateTime.Now;
 
                 s.Restart();
