@@ -79,6 +79,58 @@ namespace MuscleKing.Tests
             }
         }
 
+        static int Achive(DEFINE.ACHIVEMENT kind)
+        {
+            return (int)GLOBAL.AchiveData[(int)kind];
+        }
+
+        [Fact]
+        public void AchievementsCountWhatThePlayerDoesAndKeepTheCountsAcrossARestart()
+        {
+            using (Session s = Session.PastTutorial())
+            {
+                GLOBAL.MainMuscleStat.iLevel = 75;
+                foreach (BaseSkillStat skill in GLOBAL.skills)
+                {
+                    skill.iLevel = 1;
+                }
+                GLOBAL.bJobUnlock[6] = true;
+                GLOBAL.MyJob = DEFINE.JOB.JOB_JUMPROPE;
+                GLOBAL.WaitMoney = 5;
+                s.Do("tap", "tap", "tap", "click SlideMgr TouchMuscle", "click Muscle TouchUpgrade");
+                Assert.Equal(3, Achive(DEFINE.ACHIVEMENT.TOUCH));
+                Assert.Equal(3, Achive(DEFINE.ACHIVEMENT.GET_ENERGY));
+                Assert.Equal(0, Achive(DEFINE.ACHIVEMENT.UP_MUSCLE));
+
+                GLOBAL.fEnergy = 10000;
+                GLOBAL.fMoney = 10000;
+                GLOBAL.iJewel = 100;
+                s.Do("wait 1.1", "click Muscle TouchUpgrade", "click Skill1 TouchUpgrade", "click SlideMgr TouchWorkout", "click Workout0 TouchUpgrade",
+                    "click SlideMgr TouchSkin", "click SkinSld TouchSelect 1", "click Cloth3 TouchUpgrade",
+                    "click SlideMgr TouchJob", "wait 1", "click Job6 TouchPlayGame", "wait 1", "click PopupMinigame TouchStartGame 6", "wait 1",
+                    "click PopupMiniTutorial06 TouchStart", "wait 4", "click PopupMiniResult TouchClose", "wait 1");
+                Assert.Equal(DEFINE.SCENE.GAME, GLOBAL.CurrentSceneIdx);
+                int money = Achive(DEFINE.ACHIVEMENT.GET_MONEY);
+                Assert.True(money >= 5);
+
+                DataMgr.Inst.SaveTuto();
+                ES2.Save("2000/01/01", "sNowdate");
+                s.Restart();
+                Assert.Equal(3, Achive(DEFINE.ACHIVEMENT.TOUCH));
+                Assert.Equal(money, Achive(DEFINE.ACHIVEMENT.GET_MONEY));
+                s.Do("wait 1", "click PopupDailybonus TouchClose", "wait 0.5", "click Popup ShowPopup POPUP_ACHIVEMENT", "wait 0.5");
+                foreach (DEFINE.ACHIVEMENT kind in new[] { DEFINE.ACHIVEMENT.LOGIN_DAYS, DEFINE.ACHIVEMENT.PLAY_MINI, DEFINE.ACHIVEMENT.UP_MUSCLE,
+                    DEFINE.ACHIVEMENT.UP_WORKOUT, DEFINE.ACHIVEMENT.UP_SKILL, DEFINE.ACHIVEMENT.BUY_SKIN })
+                {
+                    Assert.Equal(1, Achive(kind));
+                }
+                Assert.Contains("tAchive \"3 / 100\"", s.Do("show achiveList2"));
+                Assert.Contains("gBtns1", s.Do("show achiveList11"));
+                s.Do("click achiveList11 TouchGetJewel");
+                Assert.Equal(1, GLOBAL.AchiveLv[(int)DEFINE.ACHIVEMENT.BUY_SKIN]);
+            }
+        }
+
         [Fact]
         public void DailyBonusOpensOnANewDayPaysTheDayAndWrapsAfterDaySix()
         {

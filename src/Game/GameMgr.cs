@@ -35,6 +35,8 @@ namespace Prj.Game
             }
             if (GLOBAL.bDailyRewardShow)
             {
+                GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.LOGIN_DAYS]++;
+                DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.LOGIN_DAYS);
                 PopupMgr.Inst.ShowPopup(DEFINE.POPUP.POPUP_DAILYBONUS);
             }
             if (GLOBAL.bEvtDailyRewardShow)
@@ -55,13 +57,16 @@ namespace Prj.Game
             EasyTouch.On_TouchStart -= On_TouchStart;
         }
 
-        //종료: 재화, 오프라인 보상 기준 시간, 스킬 저장
+        //종료: 재화, 오프라인 보상 기준 시간, 스킬, 터치/획득 도전과제 저장
         private void OnApplicationQuit()
         {
             DataMgr.Inst.SaveEnergy();
             DataMgr.Inst.SaveMoney();
             DataMgr.Inst.SaveRewardTime();
             DataMgr.Inst.SaveSkills();
+            DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.TOUCH);
+            DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.GET_ENERGY);
+            DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.GET_MONEY);
         }
 
         #region INCOME
@@ -87,7 +92,9 @@ namespace Prj.Game
                 yield return new WaitForSeconds(1f);
 
                 //집 버프 적용
-                GLOBAL.fEnergy += GLOBAL.WaitEnergy * (100 + DEFINE.iHomeBuffVar[GLOBAL.iSelectBG]) / 100;
+                T_BigInteger fGet = GLOBAL.WaitEnergy * (100 + DEFINE.iHomeBuffVar[GLOBAL.iSelectBG]) / 100;
+                GLOBAL.fEnergy += fGet;
+                GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.GET_ENERGY] += fGet;
                 UiMgr.Inst.SetEnergy();
                 SlideMgr.Inst.SetDisplay();
             }
@@ -100,7 +107,9 @@ namespace Prj.Game
                 yield return new WaitForSeconds(1f);
 
                 //집 버프 적용
-                GLOBAL.fMoney += GLOBAL.WaitMoney * (100 + DEFINE.iHomeBuffVar[GLOBAL.iSelectBG]) / 100;
+                T_BigInteger fGet = GLOBAL.WaitMoney * (100 + DEFINE.iHomeBuffVar[GLOBAL.iSelectBG]) / 100;
+                GLOBAL.fMoney += fGet;
+                GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.GET_MONEY] += fGet;
                 UiMgr.Inst.SetMoney();
                 SlideMgr.Inst.SetDisplay();
             }
@@ -117,6 +126,8 @@ namespace Prj.Game
                 return;
 
             GLOBAL.fEnergy += GLOBAL.TouchEnergy;
+            GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.TOUCH]++;
+            GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.GET_ENERGY] += GLOBAL.TouchEnergy;
             SoundMgr.Inst.PlaySFX(SOUND.SFX_TOUCH);
             UiMgr.Inst.SetEnergy();
 

@@ -29,6 +29,8 @@ namespace Prj.Game
             GLOBAL.fEnergy -= stat.fLevelUpCost;
             stat.iLevel++;
             GLOBAL.TouchEnergy = stat.fPlusStat;
+            GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.UP_MUSCLE]++;
+            DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.UP_MUSCLE);
 
             SoundMgr.Inst.PlaySFX(SOUND.UPGRADE_MUSCLE);
             Analytics.Inst.onMentalLevelUp(stat.iLevel);
@@ -58,6 +60,8 @@ namespace Prj.Game
             stat.iLevel++;
             stat.fCurStat += stat.fPlusStat;
             GLOBAL.WaitEnergy += stat.fPlusStat;
+            GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.UP_WORKOUT]++;
+            DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.UP_WORKOUT);
 
             Analytics.Inst.onMuscleLevelUp((int)_type, stat.iLevel - 1);
             UiMgr.Inst.SetEnergy();
@@ -72,6 +76,8 @@ namespace Prj.Game
 
             GLOBAL.fMoney -= DEFINE.SkillPrice[iLevel - 1];
             GLOBAL.skills[(int)_type].iLevel++;
+            GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.UP_SKILL]++;
+            DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.UP_SKILL);
 
             SoundMgr.Inst.PlaySFX(SOUND.UPGRADE_SKILL);
             Analytics.Inst.onSkillLevelUp((int)_type, GLOBAL.skills[(int)_type].iLevel);

@@ -71,6 +71,8 @@ namespace Prj.Popup
             GLOBAL.iJewel += GLOBAL.miniJewel;
             GLOBAL.miniPlaycnt[i]++;
             GLOBAL.bPlayMini[i] = true;
+            GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.PLAY_MINI]++;
+            DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.PLAY_MINI);
             DataMgr.Inst.SetMini(i);
             DataMgr.Inst.SaveMini();
             DataMgr.Inst.SaveJewel();

@@ -49,6 +49,8 @@ namespace Prj.Slide
                 SoundMgr.Inst.PlaySFX(SOUND.GET_SKIN);
                 GLOBAL.iJewel -= DEFINE.iSkinPrice[iType];
                 GetUnlock()[iIdx] = true;
+                GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.BUY_SKIN]++;
+                DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.BUY_SKIN);
             }
             DataMgr.Inst.SaveSkins();
             UiMgr.Inst.SetJewel();
