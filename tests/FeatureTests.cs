@@ -31,7 +31,9 @@ namespace MuscleKing.Tests
         {
             using (Session s = Session.OnMainScreen())
             {
-                s.Do("click Popup ShowPopup POPUP_CONFIG", "wait 0.5", "click PopupConfig TouchBgm", "click PopupConfig TouchSfx");
+                s.Do("click Popup ShowPopup POPUP_CONFIG", "wait 0.5");
+                Assert.Contains("BGM stopped", s.Do("click PopupConfig TouchBgm"));
+                s.Do("click PopupConfig TouchSfx");
                 Assert.False(GLOBAL.bBGM);
                 Assert.False(GLOBAL.bSFX);
                 string printed = s.Do("click PopupConfig TouchClose", "wait 0.5", "tap");

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Resources (engine stand-in; not the real engine): prefabs are factories the host registers.
+// Stand-in for Unity's UnityEngine.Resources (engine stand-in; not the real engine): prefabs are factories the host registers; sound files are blank clips.
 using System;
 using System.Collections.Generic;
 
@@ -31,8 +31,13 @@ namespace UnityEngine
             return handle;
         }
 
+        // no sound files: a blank clip named after the file
         public static T Load<T>(string path) where T : Object
         {
+            if (typeof(T) == typeof(AudioClip))
+            {
+                return new AudioClip { name = path.Substring(path.LastIndexOf('/') + 1) } as T;
+            }
             return Load(path) as T;
         }
 

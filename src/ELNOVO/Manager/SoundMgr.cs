@@ -3,10 +3,14 @@ using UnityEngine;
 
 namespace ELNOVO.Manager
 {
-    //사운드 관리 (사운드 파일이 없어서 재생하는 이름을 로그로 남긴다)
+    //사운드 관리 (Resources/Sound/ 의 클립을 BGM, SFX 오디오 소스로 재생)
     public class SoundMgr : MonoBehaviour
     {
         public static SoundMgr Inst;
+
+        //BGM, 효과음 오디오 소스
+        public AudioSource BGM;
+        public AudioSource SFX;
 
         //현재 BGM
         private string sBGM;
@@ -21,7 +25,7 @@ namespace ELNOVO.Manager
             if (!GLOBAL.bSFX)
                 return;
 
-            Debug.Log("SFX " + _name);
+            SFX.PlayOneShot(Resources.Load<AudioClip>("Sound/" + _name));
         }
 
         public void PlayBGM(string _name, bool _bLoop)
@@ -34,12 +38,15 @@ namespace ELNOVO.Manager
                 return;
 
             sBGM = _name;
-            Debug.Log("BGM " + _name);
+            BGM.clip = Resources.Load<AudioClip>("Sound/" + _name);
+            BGM.loop = _bLoop;
+            BGM.Play();
         }
 
         public void StopBGM()
         {
             sBGM = null;
+            BGM.Stop();
         }
     }
 }
