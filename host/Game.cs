@@ -22,6 +22,17 @@ namespace MuscleKing.Host
         // GLOBAL's statics as its type initializer left them (it runs once a process; invoking it again does nothing)
         static Dictionary<FieldInfo, object> initialGlobals;
 
+        // The slot buttons the scripts switch on and off: such a method is pressed only while one of its buttons
+        // shows, and not while a "!" cover shows (a player presses only a shown button).
+        static readonly Dictionary<string, string[]> Buttons = new Dictionary<string, string[]>
+        {
+            { "SldObjectMuscle.TouchUpgrade", new[] { "gBtnAble" } }, { "SldObjectWorkout.TouchUpgrade", new[] { "gBtnAble" } },
+            { "SldObjectShop.TouchUpgrade", new[] { "gBtnAble" } }, { "SldObjectSkill.TouchUpgrade", new[] { "gBtns1" } },
+            { "SldObjectJob.TouchUpgrade", new[] { "gBtns0", "gBtns1" } }, { "SldObjectJob.TouchPlayGame", new[] { "gBtns1", "!gBtns2" } },
+            { "SldObjectJob.TouchAd", new[] { "gBtns2" } }, { "SldObjectHome.TouchUpgrade", new[] { "gBtn0", "gBtn2" } },
+            { "SldObjectSkin.TouchUpgrade", new[] { "gBtns1", "gBtns2" } }, { "AchiveObj.TouchGetJewel", new[] { "gBtns1" } },
+        };
+
         Vector2 vPress;
 
         public static Game Boot(string saveDir)
@@ -167,6 +178,11 @@ namespace MuscleKing.Host
                     {
                         continue;
                     }
+                    if (!Shown(b, method))
+                    {
+                        Console.WriteLine("click: the button of " + method + " on " + objectName + " is not shown");
+                        return false;
+                    }
                     try
                     {
                         m.Invoke(b, values);
@@ -180,6 +196,25 @@ namespace MuscleKing.Host
             }
             Console.WriteLine("click: no method " + method + (arg == null ? "" : "(" + arg + ")") + " on " + objectName);
             return false;
+        }
+
+        static bool Shown(MonoBehaviour b, string method)
+        {
+            string[] buttons;
+            if (!Buttons.TryGetValue(b.GetType().Name + "." + method, out buttons))
+            {
+                return true;
+            }
+            bool bShown = false;
+            foreach (Transform child in b.transform)
+            {
+                if (child.gameObject.activeSelf && Array.IndexOf(buttons, "!" + child.name) >= 0)
+                {
+                    return false;
+                }
+                bShown |= child.gameObject.activeSelf && Array.IndexOf(buttons, child.name) >= 0;
+            }
+            return bShown;
         }
 
         static bool Convert(string s, Type t, out object value)

@@ -322,6 +322,27 @@ namespace MuscleKing.Tests
             }
         }
 
+        // A player presses only a shown button: the slots' buttons that the scripts hide are refused by the start.
+        [Fact]
+        public void HiddenButtonsCannotBePressed()
+        {
+            using (Session s = Session.PastTutorial())
+            {
+                GLOBAL.iJewel = 50;
+                GLOBAL.bJobUnlock[1] = true;
+                GLOBAL.MyJob = DEFINE.JOB.JOB_GOLF;
+                GLOBAL.tMiniTime[1] = DateTime.Now.AddMinutes(5);
+                GLOBAL.bMiniCool[1] = false;
+                string printed = s.Do("wait 1.1", "click SlideMgr TouchShop", "click Shop0 TouchUpgrade", "click SlideMgr TouchHome", "click Home2 TouchUpgrade",
+                    "click SlideMgr TouchJob", "wait 1", "click Job1 TouchPlayGame", "click Popup ShowPopup POPUP_ACHIVEMENT", "wait 1", "click achiveList9 TouchGetJewel");
+                Assert.Contains("click: the button of TouchUpgrade on Shop0 is not shown", printed);
+                Assert.Equal(4, printed.Split("is not shown").Length - 1);
+                Assert.Equal(50, GLOBAL.iJewel);
+                Assert.Equal((T_BigInteger)0, GLOBAL.fMoney);
+                Assert.DoesNotContain("is not shown", s.Do("click PopupAchivement TouchClose", "wait 1", "click Job1 TouchAd"));
+            }
+        }
+
         [Fact]
         public void PopupsAreRefusedWhileTheTutorialShows()
         {
