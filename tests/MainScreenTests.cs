@@ -127,6 +127,37 @@ namespace MuscleKing.Tests
         }
 
         [Fact]
+        public void MeditationAndProteinRaiseIncomeAndTapsForTheirTimeThenCoolDown()
+        {
+            using (Session s = Session.PastTutorial())
+            {
+                GLOBAL.MainMuscleStat.iLevel = 10;
+                GLOBAL.skills[0].iLevel = 1;
+                GLOBAL.skills[1].iLevel = 1;
+                GLOBAL.TouchEnergy = 10;
+                GLOBAL.WaitEnergy = 10;
+                s.Do("wait 1.5");
+                T_BigInteger e = GLOBAL.fEnergy;
+                Assert.Contains("SFX ACTIVE_SKILL1", s.Do("click Skill_Meditation InvokeSkill", "wait 1"));
+                Is(e + 11, GLOBAL.fEnergy);
+                e = GLOBAL.fEnergy;
+                Assert.Contains("SFX ACTIVE_SKILL2", s.Do("click Skill_Protein InvokeSkill", "tap"));
+                Is(e + 11, GLOBAL.fEnergy);
+                Assert.DoesNotContain("ACTIVE_SKILL", s.Do("click Skill_Protein InvokeSkill"));
+
+                string printed = s.Do("wait 40", "show Skill_Meditation");
+                e = GLOBAL.fEnergy;
+                s.Do("wait 1", "tap");
+                Is(e + 20, GLOBAL.fEnergy);
+                Assert.Contains("tTime \"00:49\"", printed);
+                Assert.Contains("gBgTimer", printed);
+
+                s.Restart().Do("wait 1");
+                Assert.True(GLOBAL.skills[0].bActive && GLOBAL.skills[0].bCooldown);
+            }
+        }
+
+        [Fact]
         public void RechargeSkillPlaysRewardedAdThenActivatesAndReadiesOtherSkills()
         {
             using (Session s = Session.PastTutorial())

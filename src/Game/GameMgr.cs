@@ -3,6 +3,7 @@ using ELNOVO.Global;
 using ELNOVO.Manager;
 using HedgehogTeam.EasyTouch;
 using Prj.Popup;
+using Prj.Skill;
 using Prj.Slide;
 using Prj.Tuto;
 using Prj.UI;
@@ -91,8 +92,8 @@ namespace Prj.Game
             {
                 yield return new WaitForSeconds(1f);
 
-                //집 버프 적용
-                T_BigInteger fGet = GLOBAL.WaitEnergy * (100 + DEFINE.iHomeBuffVar[GLOBAL.iSelectBG]) / 100;
+                //집 버프, 명상 스킬 적용
+                T_BigInteger fGet = GLOBAL.WaitEnergy * (100 + DEFINE.iHomeBuffVar[GLOBAL.iSelectBG] + BaseSkill.GetBuff(DEFINE.SKILL.MEDITATION)) / 100;
                 GLOBAL.fEnergy += fGet;
                 GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.GET_ENERGY] += fGet;
                 UiMgr.Inst.SetEnergy();
@@ -125,9 +126,11 @@ namespace Prj.Game
             if (GLOBAL.bPopupShow)
                 return;
 
-            GLOBAL.fEnergy += GLOBAL.TouchEnergy;
+            //프로틴 스킬 적용
+            T_BigInteger fGet = GLOBAL.TouchEnergy * (100 + BaseSkill.GetBuff(DEFINE.SKILL.PROTEIN)) / 100;
+            GLOBAL.fEnergy += fGet;
             GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.TOUCH]++;
-            GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.GET_ENERGY] += GLOBAL.TouchEnergy;
+            GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.GET_ENERGY] += fGet;
             SoundMgr.Inst.PlaySFX(SOUND.SFX_TOUCH);
             UiMgr.Inst.SetEnergy();
 

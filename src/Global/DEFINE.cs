@@ -275,6 +275,8 @@ namespace ELNOVO.Global
 
         public const int SKILL_MAX = 10;
         public static readonly float[] fSkillCoolTime = { 60f, 120f, 300f, 600f };
+        // 명상, 프로틴 효과 시간 (초)
+        public const float SKILL_ACTIVE_TIME = 30f;
         public static readonly int[] iSkillUnlockLevel = { 5, 10, 15, 20 };
         // [스킬][레벨 - 1]
         public static readonly int[][] iSkillVal =
