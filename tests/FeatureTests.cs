@@ -193,7 +193,8 @@ namespace MuscleKing.Tests
                 money = GLOBAL.fMoney;
                 string ad = s.Do("click PopupLogin TouchDoubleReward");
                 Assert.Contains("A reward ad is started", ad);
-                s.Do("wait 0.5");
+                // a close while the doubled reward is on its way pays nothing more
+                s.Do("click PopupLogin TouchClose", "wait 0.5");
                 Assert.Equal(energy + 6000, GLOBAL.fEnergy);
                 Assert.Equal(money + 2400, GLOBAL.fMoney);
                 Assert.False(GLOBAL.bPopupShow);
@@ -336,6 +337,14 @@ namespace MuscleKing.Tests
                 Assert.Equal(1, GLOBAL.iSelectBG);
                 Assert.True(GLOBAL.bHomeUnlock[1]);
                 Assert.Equal(50, GLOBAL.iJewel);
+
+                // a save that fails to load keeps the game on the logo and is not written over
+                s.Quit();
+                ES2.Save("lost", "MainMuscleStat");
+                s.Restart();
+                Assert.Contains("scene Title", s.Do("wait 2", "show"));
+                s.Quit();
+                Assert.Equal(money, ES2.Load<T_BigInteger>("fMoney"));
             }
         }
 

@@ -103,7 +103,8 @@ namespace MuscleKing.Tests
             using (Session s = Start(DEFINE.JOB.JOB_BOXING, 10))
             {
                 WaitUntil(s, () => Math.Abs(Seen("sandbag").localRotation.z) <= 0.03f);
-                s.Do("tap", "wait 0.4", "tap", "wait 1");
+                // a second tap while the bag swings back hits nothing
+                s.Do("tap", "tap", "wait 0.4", "tap", "wait 1");
                 Assert.Equal(1, GLOBAL.miniScore);
                 Finish(s, DEFINE.JOB.JOB_BOXING);
             }
@@ -159,7 +160,8 @@ namespace MuscleKing.Tests
                 s.Do("click SlideMgr TouchJob", "wait 1", "click Job5 TouchAd", "wait 1", "click PopupCooltime ShowAd", "wait 1");
                 Play(s, DEFINE.JOB.JOB_ATHLETE);
                 string printed = s.Do("wait 25", "show PopupMiniResult");
-                Assert.True(GLOBAL.miniScore > fast);
+                // untouched, the runner keeps 0.1 a frame: 1000 frames of 1/60 s, timed in hundredths of a second
+                Assert.InRange(GLOBAL.miniScore, 1665, 1668);
                 Assert.Contains("tBest \"" + fast + "\"", printed);
                 Assert.Equal(fast, GLOBAL.miniBestScore[5]);
                 Assert.Equal(new List<long> { fast * 10 }, NPBinding.GameServices.GetScores(LeaderboardNames.MINI6_SCORE));

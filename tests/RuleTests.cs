@@ -98,6 +98,7 @@ namespace MuscleKing.Tests
                 GLOBAL.fEnergy = T_BigInteger.Parse("98765432109876543210");
                 GLOBAL.MainMuscleStat = new BaseStat { iLevel = 4, fLevelUpCost = T_BigInteger.Parse("20000000000000000000"), fCurStat = 7, fPlusStat = 9, bLevelUp = true };
                 GLOBAL.skills[0] = new BaseSkillStat { iLevel = 3, bActive = true, bCooldown = true, fCooltime = 1000f };
+                GLOBAL.MuscleStat[2] = new BaseStat { iLevel = 5, fLevelUpCost = 900, fCurStat = 40, fPlusStat = 8 };
                 DateTime tCool = DateTime.Now.AddMinutes(5);
                 GLOBAL.tMiniTime[2] = tCool;
                 GLOBAL.bMiniCool[2] = false;
@@ -124,6 +125,9 @@ namespace MuscleKing.Tests
                 Assert.Equal((T_BigInteger)7, m.fCurStat);
                 Assert.Equal((T_BigInteger)9, m.fPlusStat);
                 Assert.True(m.bLevelUp);
+                Assert.Equal(5, GLOBAL.MuscleStat[2].iLevel);
+                Assert.Equal((T_BigInteger)900, GLOBAL.MuscleStat[2].fLevelUpCost);
+                Assert.Equal((T_BigInteger)40, GLOBAL.MuscleStat[2].fCurStat);
                 // a skill saved cooling comes back cooling, less the seconds since the save
                 BaseSkillStat k = GLOBAL.skills[0];
                 Assert.Equal(3, k.iLevel);
@@ -295,7 +299,7 @@ namespace MuscleKing.Tests
                 Assert.False(GLOBAL.skills[2].bActive);
                 Assert.DoesNotContain("tTime \"", printed);
                 Assert.DoesNotContain("gBgTimer", printed);
-                Assert.DoesNotContain("fill=", printed);
+                Assert.Contains("imgGuage fill=0.00", printed);
             }
         }
 
@@ -308,6 +312,7 @@ namespace MuscleKing.Tests
                 string printed = s.Do("click Popup ShowPopup POPUP_ACHIVEMENT", "wait 1", "show Popup");
                 Assert.Contains("PopupConfig", printed);
                 Assert.DoesNotContain("PopupAchivement", printed);
+                s.Do("click Popup ShowPopup POPUP_AD");
 
                 printed = s.Do("tap", "click SlideMgr TouchMuscle");
                 Assert.DoesNotContain("SFX Touch", printed);
@@ -319,6 +324,7 @@ namespace MuscleKing.Tests
                 Assert.DoesNotContain("PopupConfig", printed);
                 Assert.Contains("PopupAchivement", printed);
                 Assert.True(GLOBAL.bPopupShow);
+                Assert.Contains("PopupAd", s.Do("click PopupAchivement TouchClose", "wait 1", "show Popup"));
             }
         }
 

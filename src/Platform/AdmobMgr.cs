@@ -298,7 +298,7 @@ namespace Platform
         {
             if (Inst != null)
             {
-                Inst.rewardVideoEnded += _callback;
+                Inst.rewardVideoEnded = _callback;
                 adType = _adType;
                 return Inst.showRewardAd();
             }

@@ -131,7 +131,7 @@ namespace Prj.Skill
             {
                 GLOBAL.skills[(int)type].bCooldown = false;
                 GLOBAL.skills[(int)type].bActive = false;
-                imgGuage.fillAmount = 1f;
+                imgGuage.fillAmount = 0f;
             }
             else
             {

@@ -65,6 +65,7 @@ namespace Prj.Slide
             DataMgr.Inst.GetMiniCheck((int)jobType);
             if (GLOBAL.MyJob == jobType)
             {
+                gBtns[0].SetActive(false);
                 gBtns[1].SetActive(true);
                 if (!GLOBAL.bMiniCool[(int)jobType])
                 {
@@ -82,6 +83,7 @@ namespace Prj.Slide
             {
                 if (GLOBAL.bJobUnlock[(int)jobType])
                 {
+                    gBtns[0].SetActive(false);
                     gBtns[1].SetActive(true);
                     if (!GLOBAL.bMiniCool[(int)jobType])
                     {

@@ -56,12 +56,12 @@ namespace ELNOVO.Platform
         void authProcessed( bool _success, string _error)
         {
             Debug.Log("authProcessed");
+            Analytics.Inst.onSocialAuth(_success);
             if (_success == true)
             {
                 if (_authSuccessCallback != null)
                     _authSuccessCallback();
 
-                Analytics.Inst.onSocialAuth(_success);
                 Debug.Log("authProcessed success");
             }
             else
@@ -126,7 +126,7 @@ namespace ELNOVO.Platform
             }
             else
             {
-                _authSuccessCallback = showDefaultLeaderBoardOnAuth;
+                _authSuccessCallback = () => showLeaderBoardActually(_leaderboardName);
                 tryAuthenticate();
             }
         }

@@ -61,6 +61,7 @@ namespace Prj.Popup
 		{
 			Debug.Log("TouchClose");
 
+			if (!ELNOVO.Global.GLOBAL.bTouch) { return; }
 			ELNOVO.Global.GLOBAL.bTouch = false;
 
 			tEnergy.text = Utils.formatNumberBI (ELNOVO.Global.GLOBAL.biRewardEnergy);

@@ -138,7 +138,7 @@ namespace Prj.Popup
 				m_bisWaiting = true;
 				ELNOVO.Global.DEFINE.POPUP popupIdx = m_RevPopupList[0];
 				ShowPopup(popupIdx, true);
-				m_RevPopupList.Clear();
+				m_RevPopupList.Remove(popupIdx);
 			}
 		}
 	}

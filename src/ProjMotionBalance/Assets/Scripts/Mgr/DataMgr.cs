@@ -71,7 +71,7 @@ namespace ELNOVO.Manager
                 GLOBAL.MuscleStat[i].fCurStat = (T_BigInteger)0;
 
                 GLOBAL.MuscleStat[i].fPlusStat = (T_BigInteger)1;
-                Debug.Log("SetMuscleStat lv:" + GLOBAL.MuscleStat[i].iLevel + 1);
+                Debug.Log("SetMuscleStat lv:" + (GLOBAL.MuscleStat[i].iLevel + 1));
                 Debug.Log("SetMuscleStat 2");
             }
 
@@ -203,6 +203,7 @@ namespace ELNOVO.Manager
                     GLOBAL.bRating = ES2.Exists("bRating") ? ES2.Load<bool>("bRating") : false;
                     GLOBAL.bRating2 = ES2.Exists("bRating2") ? ES2.Load<bool>("bRating2") : false;
 
+                    SetMuscleStat();
                     for (int i = 0; i < 7; ++i)
                     {
                         if (ES2.Exists("MuscleStat" + i))
@@ -214,7 +215,6 @@ namespace ELNOVO.Manager
                     {
                         GLOBAL.muscleParts[i] = (DEFINE.MUSCLE_UP)(ES2.Exists("muscleParts" + i) ? ES2.Load<int>("muscleParts" + i) : 0);  //  체력운동 업그레이드
                     }
-                    SetMuscleStat();
                     GLOBAL.MainMuscleStat = ES2.Load<BaseStat>("MainMuscleStat");
                     GLOBAL.iFightingpower = ES2.Exists("Fightingpower") ? ES2.Load<int>("Fightingpower") : 0;
                     GLOBAL.iFan = ES2.Exists("Fan") ? ES2.Load<int>("Fan") : 0;
@@ -308,6 +308,7 @@ namespace ELNOVO.Manager
                 catch (Exception e)
                 {
                     Debug.Log("load err : " + e);
+                    return;
                 }
             }
             else

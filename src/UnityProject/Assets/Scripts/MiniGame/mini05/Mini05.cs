@@ -111,11 +111,11 @@ namespace ELNOVO.MiniGame.mini05
             }
             bTouch = true;
             fSpeed += 0.005f;
-            RunnerAni.speed = fSpeed;
             if (fSpeed >= fMaxSpeed)
             {
                 fSpeed = fMaxSpeed;
             }
+            RunnerAni.speed = fSpeed * 10;
         }
 
         void Update()
@@ -140,8 +140,9 @@ namespace ELNOVO.MiniGame.mini05
         }
         IEnumerator<float> SetCount()
         {
+            float fStart = Time.time;
             yield return Timing.WaitForSeconds(0.01f);
-            fTime += 1;
+            fTime += (Time.time - fStart) * 100;
             if (!bTouch)
             {
                 if (fSpeed <= 0.001f)

@@ -49,12 +49,11 @@ namespace ELNOVO.MiniGame.mini02
                 {
                     InitSandbag();
                 }
+                gameObject.transform.rotation = Quaternion.Euler(0f, 0f, fBagAngle);
             }
             else
             {
             }
-
-            gameObject.transform.rotation = Quaternion.Euler(0f, 0f, fBagAngle);
         }
 
         public int HitBox()
@@ -79,14 +78,14 @@ namespace ELNOVO.MiniGame.mini02
                         break;
 
                     case 4:
-                        gameObject.transform.DORotateQuaternion(new Quaternion(0f, 0f, -100f, 0f), 0.4f).OnComplete(
+                        gameObject.transform.DORotateQuaternion(Quaternion.Euler(0f, 0f, -100f), 0.4f).OnComplete(
                             () => { InitSandbag(); });
                         break;
                 }
+                return iDir;
             }
 
-
-            return iDir;
+            return 0;
         }
 
         int CheckJudgement()
