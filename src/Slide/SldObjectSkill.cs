@@ -69,15 +69,15 @@ namespace Prj.Slide
 
 		public override void SetData()
 		{
-			int num = GLOBAL.skills[(int)skillType].iLevel;
-			if (num < 1)
+			int iLevel = GLOBAL.skills[(int)skillType].iLevel;
+			if (iLevel < 1)
 			{
-				num = 0;
+				iLevel = 0;
 			}
-			tLv.text = "lv. " + num;
+			tLv.text = "lv. " + iLevel;
 			if (GLOBAL.skills[(int)skillType].iLevel != 0)
 			{
-				tEnergy.text = DEFINE.iSkillVal[(int)skillType][num - 1].ToString();
+				tEnergy.text = DEFINE.iSkillVal[(int)skillType][iLevel - 1].ToString();
 			}
 			if (GLOBAL.skills[(int)skillType].iLevel >= DEFINE.SKILL_MAX)
 			{
@@ -87,11 +87,11 @@ namespace Prj.Slide
 			{
 				if (gBtns[0].activeSelf)
 				{
-					tBtnUp[0].text = Utils.formatNumberBI(DEFINE.SkillPrice[num - 1]);
+					tBtnUp[0].text = Utils.formatNumberBI(DEFINE.SkillPrice[iLevel - 1]);
 				}
 				if (gBtns[1].activeSelf)
 				{
-					tBtnUp[1].text = Utils.formatNumberBI(DEFINE.SkillPrice[num - 1]);
+					tBtnUp[1].text = Utils.formatNumberBI(DEFINE.SkillPrice[iLevel - 1]);
 				}
 			}
 			if (GLOBAL.MainMuscleStat.iLevel < DEFINE.iSkillUnlockLevel[(int)skillType] && gBtns[2].activeSelf)

@@ -77,14 +77,14 @@ namespace Prj.UI
             }
         }
 
-        public void SetWorkout(int _idx, bool bInit = false)
+        public void SetWorkout(int _idx, bool bBuy = false)
         {
             if (GLOBAL.arrWorkout[_idx] == -1)
             {
                 GLOBAL.arrWorkout[_idx] = GLOBAL.iWorkoutCnt - 1;
                 DataMgr.Inst.SaveWorkouts();
             }
-            else if(bInit == false)
+            else if(bBuy == false)
             {
                 GLOBAL.arrWorkout[_idx] = iInitCnt;
                 iInitCnt++;
@@ -93,7 +93,7 @@ namespace Prj.UI
 
             gWorkout.Add(BO.util.Utils.LoadPrefabWorkout("Equipment" + _idx, outfitsContainer));
 
-            if(bInit)
+            if(bBuy)
             {
                 bWorkoutAni[GLOBAL.arrWorkout[_idx]] = true;
 

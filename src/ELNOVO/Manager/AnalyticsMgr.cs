@@ -21,13 +21,13 @@ namespace ELNOVO.Manager
             _dic["ElapsedTime"] = Time.unscaledTime.ToString();
 
             //암묵적 형변환이 되지 않아서 다시 생성함.
-            Dictionary<string, object> test = new Dictionary<string, object>();
-            foreach (KeyValuePair<string, string> value in _dic)
+            Dictionary<string, object> eventData = new Dictionary<string, object>();
+            foreach (KeyValuePair<string, string> pair in _dic)
             {
-                test.Add(value.Key, value.Value);
+                eventData.Add(pair.Key, pair.Value);
             }
 
-            Analytics.CustomEvent(_name, test);
+            Analytics.CustomEvent(_name, eventData);
         }
     }
 }

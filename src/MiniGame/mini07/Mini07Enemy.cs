@@ -12,8 +12,8 @@ namespace ELNOVO.MiniGame.mini07 {
             aniEnemy.Play("Football_Run");
             bRun = false;
         }
-        public void SetEnemy(bool bActive, Vector3 bPosition) {
-            gameObject.transform.localPosition = bPosition;
+        public void SetEnemy(bool bActive, Vector3 vPosition) {
+            gameObject.transform.localPosition = vPosition;
             bRun = bActive;
             fSpeed = util.Utils.RandomRange(3, 15) / 100f ;
             aniEnemy.enabled = true;
