@@ -19,8 +19,7 @@ namespace MuscleKing.Host
                     continue;
                 }
                 string name = DEFINE.POPUP_NAME[(int)p];
-                DEFINE.POPUP type = p;
-                Resources.Register("Popup/" + name, () => Build(name, type));
+                Resources.Register("Popup/" + name, () => Build(name, p));
             }
         }
 

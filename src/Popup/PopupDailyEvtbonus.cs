@@ -58,7 +58,7 @@ namespace Prj.Popup
 			if (ELNOVO.Global.GLOBAL.iEvtRewardDay == 14) {
 				ELNOVO.Global.GLOBAL.iJewel += 300;
 			} else {
-				ELNOVO.Global.GLOBAL.iJewel += ((ELNOVO.Global.GLOBAL.iEvtRewardDay + 1) * 10);
+				ELNOVO.Global.GLOBAL.iJewel += (ELNOVO.Global.GLOBAL.iEvtRewardDay + 1) * 10;
 			}
 			ELNOVO.Global.GLOBAL.iEvtRewardDay++;
 

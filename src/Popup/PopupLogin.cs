@@ -94,8 +94,8 @@ namespace Prj.Popup
 
 			Debug.Log ("GLOBAL.biRewardCoin : " + ELNOVO.Global.GLOBAL.biRewardEnergy);
 			Debug.Log ("GLOBAL.biRewardMoney : " + ELNOVO.Global.GLOBAL.biRewardMoney);
-			ELNOVO.Global.GLOBAL.fEnergy += (ELNOVO.Global.GLOBAL.biRewardEnergy * (T_BigInteger)2);
-			ELNOVO.Global.GLOBAL.fMoney += (ELNOVO.Global.GLOBAL.biRewardMoney * (T_BigInteger)2);
+			ELNOVO.Global.GLOBAL.fEnergy += ELNOVO.Global.GLOBAL.biRewardEnergy * 2;
+			ELNOVO.Global.GLOBAL.fMoney += ELNOVO.Global.GLOBAL.biRewardMoney * 2;
 
 			Prj.UI.UiMgr.Inst.SetMusclePoint();
 

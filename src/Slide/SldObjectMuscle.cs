@@ -34,7 +34,7 @@ namespace Prj.Slide
 
 		private void SetNeedAmount()
 		{
-			UnityEngine.Debug.Log("GLOBAL.MainMuscleStat.iLevel  : " + GLOBAL.MainMuscleStat.iLevel);
+			Debug.Log("GLOBAL.MainMuscleStat.iLevel  : " + GLOBAL.MainMuscleStat.iLevel);
 			if (bFirst && GLOBAL.MainMuscleStat.iLevel != 1)
 			{
 				return;
@@ -48,7 +48,7 @@ namespace Prj.Slide
 			}
 			else if (GLOBAL.MainMuscleStat.iLevel >= DEFINE.MAX_MUSCLE_LEVEL)
 			{
-				gMaxBtn.SetActive(value: true);
+				gMaxBtn.SetActive(true);
 			}
 			else
 			{
@@ -58,13 +58,13 @@ namespace Prj.Slide
 				}
 				GLOBAL.MainMuscleStat.fCurStat = GLOBAL.MainMuscleStat.fPlusStat;
 				GLOBAL.MainMuscleStat.fLevelUpCost *= 122 * GLOBAL.MainMuscleStat.iLevel / (GLOBAL.MainMuscleStat.iLevel - 1);
-				UnityEngine.Debug.Log("GLOBAL.MainMuscleStat.fLevelUpCost = " + GLOBAL.MainMuscleStat.fLevelUpCost);
+				Debug.Log("GLOBAL.MainMuscleStat.fLevelUpCost = " + GLOBAL.MainMuscleStat.fLevelUpCost);
 				GLOBAL.MainMuscleStat.fLevelUpCost /= 100;
 				GLOBAL.MainMuscleStat.fPlusStat *= 103 * GLOBAL.MainMuscleStat.iLevel / (GLOBAL.MainMuscleStat.iLevel - 1);
 				GLOBAL.MainMuscleStat.fPlusStat /= 100;
-				UnityEngine.Debug.Log("GLOBAL.MainMuscleStat.iLevel : " + GLOBAL.MainMuscleStat.iLevel);
-				UnityEngine.Debug.Log("GLOBAL.MainMuscleStat.fCurStat : " + GLOBAL.MainMuscleStat.fCurStat);
-				UnityEngine.Debug.Log("GLOBAL.MainMuscleStat.fPlusStat : " + GLOBAL.MainMuscleStat.fPlusStat);
+				Debug.Log("GLOBAL.MainMuscleStat.iLevel : " + GLOBAL.MainMuscleStat.iLevel);
+				Debug.Log("GLOBAL.MainMuscleStat.fCurStat : " + GLOBAL.MainMuscleStat.fCurStat);
+				Debug.Log("GLOBAL.MainMuscleStat.fPlusStat : " + GLOBAL.MainMuscleStat.fPlusStat);
 				GLOBAL.bMusclecal = false;
 			}
 		}
@@ -79,22 +79,22 @@ namespace Prj.Slide
 			if (GLOBAL.MainMuscleStat.iLevel >= DEFINE.MAX_MUSCLE_LEVEL)
 			{
 				GLOBAL.MainMuscleStat.bLevelUp = false;
-				gBtnAble.SetActive(value: false);
-				gMaxBtn.SetActive(value: true);
-				gDisBtn.SetActive(value: false);
+				gBtnAble.SetActive(false);
+				gMaxBtn.SetActive(true);
+				gDisBtn.SetActive(false);
 			}
 			else if (GLOBAL.MainMuscleStat.fLevelUpCost <= GLOBAL.fEnergy)
 			{
 				GLOBAL.MainMuscleStat.bLevelUp = true;
-				gBtnAble.SetActive(value: true);
-				gDisBtn.SetActive(value: false);
+				gBtnAble.SetActive(true);
+				gDisBtn.SetActive(false);
 				GLOBAL.bUpgrade[0] = true;
 			}
 			else
 			{
 				GLOBAL.MainMuscleStat.bLevelUp = false;
-				gBtnAble.SetActive(value: false);
-				gDisBtn.SetActive(value: true);
+				gBtnAble.SetActive(false);
+				gDisBtn.SetActive(true);
 			}
 			SetData();
 		}

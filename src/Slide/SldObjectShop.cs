@@ -64,34 +64,34 @@ namespace Prj.Slide
 				tEnergy.text = Utils.formatNumberBI(GLOBAL.WaitEnergy * 10800);
 				if (GLOBAL.WaitEnergy == 0)
 				{
-					gBtnAble.SetActive(value: false);
+					gBtnAble.SetActive(false);
 					break;
 				}
 				if (GLOBAL.iJewel >= 100)
 				{
-					gBtnAble.SetActive(value: true);
+					gBtnAble.SetActive(true);
 					GLOBAL.bUpgrade[5] = true;
 				}
 				else
 				{
-					gBtnAble.SetActive(value: false);
+					gBtnAble.SetActive(false);
 				}
 				break;
 			case DEFINE.SHOP.MONEY:
 				tEnergy.text = Utils.formatNumberBI(GLOBAL.WaitMoney * 10800);
 				if (GLOBAL.WaitMoney == 0)
 				{
-					gBtnAble.SetActive(value: false);
+					gBtnAble.SetActive(false);
 					break;
 				}
 				if (GLOBAL.iJewel >= 100)
 				{
 					GLOBAL.bUpgrade[5] = true;
-					gBtnAble.SetActive(value: true);
+					gBtnAble.SetActive(true);
 				}
 				else
 				{
-					gBtnAble.SetActive(value: false);
+					gBtnAble.SetActive(false);
 				}
 				break;
 			case DEFINE.SHOP.JEWEL1:

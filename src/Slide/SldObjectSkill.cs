@@ -15,7 +15,7 @@ namespace Prj.Slide
 
 		public override void TouchUpgrade()
 		{
-			UnityEngine.Debug.Log("TouchUpgrade : " + skillType);
+			Debug.Log("TouchUpgrade : " + skillType);
 			LevelMgr.Inst.LevelUpSkill(skillType);
 			SetNeedAmount();
 			SetUpgrade();
@@ -29,10 +29,10 @@ namespace Prj.Slide
 
 		public override void SetUpgrade()
 		{
-			gBtns[0].SetActive(value: false);
-			gBtns[1].SetActive(value: false);
-			gBtns[2].SetActive(value: false);
-			gBtns[3].SetActive(value: false);
+			gBtns[0].SetActive(false);
+			gBtns[1].SetActive(false);
+			gBtns[2].SetActive(false);
+			gBtns[3].SetActive(false);
 			if (GLOBAL.skills[(int)skillType].iLevel < 1)
 			{
 				if (GLOBAL.MainMuscleStat.iLevel >= DEFINE.iSkillUnlockLevel[(int)skillType])
@@ -40,29 +40,29 @@ namespace Prj.Slide
 					GLOBAL.skills[(int)skillType].iLevel = 1;
 					if (GLOBAL.fMoney >= DEFINE.SkillPrice[GLOBAL.skills[(int)skillType].iLevel - 1])
 					{
-						gBtns[1].SetActive(value: true);
+						gBtns[1].SetActive(true);
 					}
 					else
 					{
-						gBtns[0].SetActive(value: true);
+						gBtns[0].SetActive(true);
 					}
 				}
 				else
 				{
-					gBtns[2].SetActive(value: true);
+					gBtns[2].SetActive(true);
 				}
 			}
 			else if (GLOBAL.skills[(int)skillType].iLevel >= DEFINE.SKILL_MAX)
 			{
-				gBtns[3].SetActive(value: true);
+				gBtns[3].SetActive(true);
 			}
 			else if (GLOBAL.fMoney >= DEFINE.SkillPrice[GLOBAL.skills[(int)skillType].iLevel - 1])
 			{
-				gBtns[1].SetActive(value: true);
+				gBtns[1].SetActive(true);
 			}
 			else
 			{
-				gBtns[0].SetActive(value: true);
+				gBtns[0].SetActive(true);
 			}
 			SetData();
 		}
@@ -96,8 +96,8 @@ namespace Prj.Slide
 			}
 			if (GLOBAL.MainMuscleStat.iLevel < DEFINE.iSkillUnlockLevel[(int)skillType] && gBtns[2].activeSelf)
 			{
-				UnityEngine.Debug.Log("int) skillType : " + (int)skillType);
-				UnityEngine.Debug.Log("DEFINE.iSkillUnlockLevel[(int) skillType] : " + DEFINE.iSkillUnlockLevel[(int)skillType]);
+				Debug.Log("(int) skillType : " + (int)skillType);
+				Debug.Log("DEFINE.iSkillUnlockLevel[(int) skillType] : " + DEFINE.iSkillUnlockLevel[(int)skillType]);
 				tBtnUp[2].text = "lv. " + DEFINE.iSkillUnlockLevel[(int)skillType];
 			}
 		}

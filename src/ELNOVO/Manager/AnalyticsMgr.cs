@@ -15,8 +15,7 @@ namespace ELNOVO.Manager
         }
         public void SendAnalyticsEvt(string _name,Dictionary<string,string> _dic)
         {
-            string clientVersion = DEFINE.APP_VERSION_ANDROID.ToString();
-            _dic["ClientVersion"] = clientVersion;
+            _dic["ClientVersion"] = DEFINE.APP_VERSION_ANDROID.ToString();
             _dic["ClientGroup"] = GLOBAL.iClientGroup.ToString();
             _dic["ElapsedTime"] = Time.unscaledTime.ToString();
 

@@ -13,7 +13,7 @@ namespace ELNOVO.Manager
 
         void Update()
         {
-            if ((int)GLOBAL.CurrentSceneIdx < (int)DEFINE.SCENE.RANKING)
+            if (GLOBAL.CurrentSceneIdx < DEFINE.SCENE.RANKING)
                 return;
 
             if (Input.GetKeyDown(KeyCode.Escape))

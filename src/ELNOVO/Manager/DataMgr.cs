@@ -67,17 +67,17 @@ namespace ELNOVO.Manager
             {
                 Debug.Log("iIdx : " + i);
 
-                GLOBAL.MuscleStat[i].fLevelUpCost = (T_BigInteger)60;
-                GLOBAL.MuscleStat[i].fCurStat = (T_BigInteger)0;
+                GLOBAL.MuscleStat[i].fLevelUpCost = 60;
+                GLOBAL.MuscleStat[i].fCurStat = 0;
 
-                GLOBAL.MuscleStat[i].fPlusStat = (T_BigInteger)1;
+                GLOBAL.MuscleStat[i].fPlusStat = 1;
                 Debug.Log("SetMuscleStat lv:" + (GLOBAL.MuscleStat[i].iLevel + 1));
                 Debug.Log("SetMuscleStat 2");
             }
 
-            GLOBAL.MainMuscleStat.fLevelUpCost = (T_BigInteger)15;
-            GLOBAL.MainMuscleStat.fCurStat = (T_BigInteger)1;
-            GLOBAL.MainMuscleStat.fPlusStat = (T_BigInteger)2;
+            GLOBAL.MainMuscleStat.fLevelUpCost = 15;
+            GLOBAL.MainMuscleStat.fCurStat = 1;
+            GLOBAL.MainMuscleStat.fPlusStat = 2;
         }
         public void LoadData(bool bReset = false)
         {
@@ -199,7 +199,7 @@ namespace ELNOVO.Manager
                     GLOBAL.iHairColorIdx = ES2.Exists("iHairColorIdx") ? ES2.Load<int>("iHairColorIdx") : 4;
 
                     //근육
-                    GLOBAL.TouchEnergy = ES2.Exists("TouchEnergy") ? ES2.Load<T_BigInteger>("TouchEnergy") : (T_BigInteger)1;
+                    GLOBAL.TouchEnergy = ES2.Exists("TouchEnergy") ? ES2.Load<T_BigInteger>("TouchEnergy") : 1;
                     GLOBAL.bRating = ES2.Exists("bRating") ? ES2.Load<bool>("bRating") : false;
                     GLOBAL.bRating2 = ES2.Exists("bRating2") ? ES2.Load<bool>("bRating2") : false;
 
@@ -282,10 +282,10 @@ namespace ELNOVO.Manager
 
                     GLOBAL.iSkinType = (DEFINE.SKIN)(ES2.Exists("iSkinType") ? ES2.Load<int>("iSkinType") : -1);
                     GLOBAL.MyJob = (DEFINE.JOB)(ES2.Exists("MyJob") ? ES2.Load<int>("MyJob") : -1);
-                    GLOBAL.fEnergy = ES2.Exists("fEnergy") ? ES2.Load<T_BigInteger>("fEnergy") : (T_BigInteger)0;
-                    GLOBAL.fMoney = ES2.Exists("fMoney") ? ES2.Load<T_BigInteger>("fMoney") : (T_BigInteger)0;
-                    GLOBAL.WaitMoney = ES2.Exists("WaitMoney") ? ES2.Load<T_BigInteger>("WaitMoney") : (T_BigInteger)0;
-                    GLOBAL.WaitEnergy = ES2.Exists("WaitEnergy") ? ES2.Load<T_BigInteger>("WaitEnergy") : (T_BigInteger)0;
+                    GLOBAL.fEnergy = ES2.Exists("fEnergy") ? ES2.Load<T_BigInteger>("fEnergy") : 0;
+                    GLOBAL.fMoney = ES2.Exists("fMoney") ? ES2.Load<T_BigInteger>("fMoney") : 0;
+                    GLOBAL.WaitMoney = ES2.Exists("WaitMoney") ? ES2.Load<T_BigInteger>("WaitMoney") : 0;
+                    GLOBAL.WaitEnergy = ES2.Exists("WaitEnergy") ? ES2.Load<T_BigInteger>("WaitEnergy") : 0;
 
                     GLOBAL.iWorkoutCnt = ES2.Exists("iWorkoutCnt") ? ES2.Load<int>("iWorkoutCnt") : 0;
 
@@ -329,7 +329,7 @@ namespace ELNOVO.Manager
                     GLOBAL.lMiniLeftTime[i] = 0;
                 }
                 
-                GLOBAL.TouchEnergy = (T_BigInteger)1;
+                GLOBAL.TouchEnergy = 1;
                 GLOBAL.iJewel = 0;
                 GLOBAL.sNowdate = DateTime.Now.ToString("yyyy/MM/dd");
                 GLOBAL.iRewardAllDay = 0;
@@ -450,7 +450,7 @@ namespace ELNOVO.Manager
         public void SaveJob()
         {
             for (int i = 0; i < 8; ++i)
-                ES2.Save(GLOBAL.bJobUnlock[i], "bJobUnlock" + i); ;
+                ES2.Save(GLOBAL.bJobUnlock[i], "bJobUnlock" + i);
 
             ES2.Save((int)GLOBAL.MyJob, "MyJob");
             ES2.Save(GLOBAL.WaitMoney, "WaitMoney");
@@ -508,7 +508,7 @@ namespace ELNOVO.Manager
             ES2.Save((int)GLOBAL.iSkinType, "iSkinType");
 
             for (int i = 0; i < DEFINE.MAX_HOME; ++i)
-                ES2.Save(GLOBAL.bHomeUnlock[i], "bHomeUnlock" + i); ;
+                ES2.Save(GLOBAL.bHomeUnlock[i], "bHomeUnlock" + i);
 
             ES2.Save(GLOBAL.WaitMoney, "WaitMoney");
             ES2.Save(GLOBAL.TouchEnergy, "TouchEnergy");
@@ -640,7 +640,7 @@ namespace ELNOVO.Manager
         public void LoadRewardTime()
         {
             GLOBAL.tRewardTime = ES2.Exists("tRewardTime") ? ES2.Load<DateTime>("tRewardTime") : DateTime.Now;
-            if(GLOBAL.WaitEnergy != (T_BigInteger)0)
+            if(GLOBAL.WaitEnergy != 0)
             {
                 long lTime = (long)(DateTime.Now - GLOBAL.tRewardTime).TotalMinutes;
                 if (lTime > 180)
@@ -648,18 +648,18 @@ namespace ELNOVO.Manager
                 Debug.Log("lTime:" + lTime);
 
                 //     보상에너지 저장 = 저장된시간 * 현재에너지 * 60
-                GLOBAL.biRewardEnergy = (T_BigInteger)lTime * GLOBAL.WaitEnergy * (T_BigInteger)60;
-                if(GLOBAL.WaitMoney != (T_BigInteger)0)
+                GLOBAL.biRewardEnergy = lTime * GLOBAL.WaitEnergy * 60;
+                if(GLOBAL.WaitMoney != 0)
                 {
-                    GLOBAL.biRewardMoney = (T_BigInteger)lTime * GLOBAL.WaitMoney * (T_BigInteger)60;
+                    GLOBAL.biRewardMoney = lTime * GLOBAL.WaitMoney * 60;
                 }
                 else
                 {
-                    GLOBAL.biRewardMoney = (T_BigInteger)0;
+                    GLOBAL.biRewardMoney = 0;
                 }
                 Debug.Log("GLOBAL.biRewardCoin:" + GLOBAL.biRewardEnergy);
                 Debug.Log("GLOBAL.biRewardMoney:" + GLOBAL.biRewardMoney);
-                if (GLOBAL.biRewardEnergy > (T_BigInteger)0 || GLOBAL.biRewardMoney > (T_BigInteger)0)
+                if (GLOBAL.biRewardEnergy > 0 || GLOBAL.biRewardMoney > 0)
                 {
                     GLOBAL.bShowRewardPopup = true;
                     SaveRewardTime();

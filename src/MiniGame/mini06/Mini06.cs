@@ -37,7 +37,7 @@ namespace ELNOVO.MiniGame.mini06
             bOver = false;
             bJump = false;
             bCount = false;
-            tBest.text = GLOBAL.miniBestScore[(int)GLOBAL.iSelectMiniType].ToString();
+            tBest.text = GLOBAL.miniBestScore[GLOBAL.iSelectMiniType].ToString();
             Prj.Popup.PopupMgr.Inst.ShowPopup(DEFINE.POPUP.POPUP_MINI_TUTORIAL06, false);
         }
         public void GameStart()

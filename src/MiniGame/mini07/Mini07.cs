@@ -52,7 +52,7 @@ namespace ELNOVO.MiniGame.mini07 {
             addTouchEvents();
             iCourtScore = 1;
             tCourtScore.text = iCourtScore.ToString();
-            tBest.text = GLOBAL.miniBestScore[(int)GLOBAL.iSelectMiniType].ToString();
+            tBest.text = GLOBAL.miniBestScore[GLOBAL.iSelectMiniType].ToString();
             Prj.Popup.PopupMgr.Inst.ShowPopup(DEFINE.POPUP.POPUP_MINI_TUTORIAL07, false);
         }
         public void SetEnemy() {
