@@ -185,10 +185,10 @@ namespace MuscleKing.Host
             HomeSld home = Slide<HomeSld>(b, g, "HomeSld", DEFINE.SLIDE.SLIDE_HOME);
             home.SldHomeObjList = b.Slots<SldObjectHome>(home, "Home", DEFINE.MAX_HOME, (s, i) => s.iIdx = i);
             SkinSld skin = Slide<SkinSld>(b, g, "SkinSld", DEFINE.SLIDE.SLIDE_SKIN);
-            skin.SldSetObjList = b.Slots<SldObjectSkin>(skin, "Set", 1, (s, i) => { s.iType = 0; s.iIdx = i; });
-            skin.SldClothObjList = b.Slots<SldObjectSkin>(skin, "Cloth", 16, (s, i) => { s.iType = 1; s.iIdx = i; });
-            skin.SldFaceObjList = b.Slots<SldObjectSkin>(skin, "Face", 20, (s, i) => { s.iType = 2; s.iIdx = i; });
-            skin.SldHairList = b.Slots<SldObjectSkin>(skin, "Hair", 45, (s, i) => { s.iType = 3; s.iIdx = i; });
+            skin.SldSetObjList = b.Slots<SldObjectSkin>(skin, "Set", 1, (s, i) => { s.iType = (int)DEFINE.SKIN.SET; s.iIdx = i; });
+            skin.SldClothObjList = b.Slots<SldObjectSkin>(skin, "Cloth", 16, (s, i) => { s.iType = (int)DEFINE.SKIN.CLOTH; s.iIdx = i; });
+            skin.SldFaceObjList = b.Slots<SldObjectSkin>(skin, "Face", 20, (s, i) => { s.iType = (int)DEFINE.SKIN.FACE; s.iIdx = i; });
+            skin.SldHairList = b.Slots<SldObjectSkin>(skin, "Hair", 45, (s, i) => { s.iType = (int)DEFINE.SKIN.HAIR; s.iIdx = i; });
             ShopSld shop = Slide<ShopSld>(b, g, "ShopSld", DEFINE.SLIDE.SLIDE_SHOP);
             shop.SldObjList = b.Slots<SldObjectShop>(shop, "Shop", 7, (s, i) => s._type = (DEFINE.SHOP)i);
             sm.SlideList = new BaseSlide[] { muscle, workout, job, home, skin, shop };

@@ -252,7 +252,7 @@ namespace Platform
             switch (adType) 
             {
                 case DEFINE.AD.AD_SKILL:
-                      ((Prj.Skill.RechargeSkill)Prj.Skill.SkillMgr.Inst.skills[3]).CompletedAd();
+                      ((Prj.Skill.RechargeSkill)Prj.Skill.SkillMgr.Inst.skills[(int)DEFINE.SKILL.RECHARGE]).CompletedAd();
                     break;
                 case DEFINE.AD.AD_MONEY:
                     break;

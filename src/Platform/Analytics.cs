@@ -31,7 +31,7 @@ namespace ELNOVO.Platform
 			Dictionary<string,string> dict = new Dictionary<string,string> ();
 			dict.Add (AnalyticsPropName.PLATFORM_NAME, _platform);
 			dict.Add (AnalyticsPropName.SOCIAL_AUTH_SUCCEED, _success ? "1" : "0");
-			AnalyticsMgr.Inst.SendAnalyticsEvt ("Attempted_Social_Auth", dict);
+			AnalyticsMgr.Inst.SendAnalyticsEvt (AnalyticsEventName.ATTEMPTED_SOCIAL_AUTH, dict);
 		}
 
         public void onMentalLevelUp(int _iLevel)

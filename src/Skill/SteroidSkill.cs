@@ -29,8 +29,8 @@ namespace Prj.Skill
                 tTime.enabled = true;
                 gBgTimer.SetActive(true);
                 StartCoroutine("StartCoolTime");
-                GLOBAL.AchiveData[10]++;
-                DataMgr.Inst.SaveAchive(10);
+                GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.USE_STEROID]++;
+                DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.USE_STEROID);
                 gEff.SetActive(true);
                 gEff.GetComponent<Animator>().Play("Ani_Food", -1, 0);
                 SoundMgr.Inst.PlaySFX(SOUND.ACTIVE_SKILL3);

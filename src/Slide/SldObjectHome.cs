@@ -47,8 +47,8 @@ namespace Prj.Slide
                 UiMgr.Inst.SetMusclePoint();
 
                 Analytics.Inst.onHomeLevelUp(iIdx);
-                GLOBAL.AchiveData[7]++;
-                DataMgr.Inst.SaveAchive(7);
+                GLOBAL.AchiveData[(int)DEFINE.ACHIVEMENT.BUY_HOME]++;
+                DataMgr.Inst.SaveAchive((int)DEFINE.ACHIVEMENT.BUY_HOME);
                 if (!GLOBAL.bTutoCompleted && !GLOBAL.bTutoProcess[11] && GLOBAL.bTuto)
                 {
                     TutoMgr.Inst.NextTuto();
@@ -56,7 +56,7 @@ namespace Prj.Slide
                 }
                 DataMgr.Inst.SaveHome();
             }
-            SlideMgr.Inst.SlideList[3].GetComponent<BaseSlide>().SetDisplay();
+            SlideMgr.Inst.SlideList[(int)DEFINE.SLIDE.SLIDE_HOME].GetComponent<BaseSlide>().SetDisplay();
             GameMgr.Inst.StartGetMoney();
             GameMgr.Inst.StartGetEnergy();
             SetUpgrade();

@@ -48,7 +48,7 @@ namespace Prj.Slide
 			DataMgr.Inst.SaveJewel();
 			UiMgr.Inst.SetMusclePoint();
 			UiMgr.Inst.SetMoney();
-			SlideMgr.Inst.SlideList[5].GetComponent<BaseSlide>().SetDisplay();
+			SlideMgr.Inst.SlideList[(int)DEFINE.SLIDE.SLIDE_SHOP].GetComponent<BaseSlide>().SetDisplay();
 		}
 
 		public override void SetUpgrade()

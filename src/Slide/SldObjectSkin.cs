@@ -22,11 +22,11 @@ namespace Prj.Slide
         {
             switch (iType)
             {
-                case 0:
+                case (int)DEFINE.SKIN.SET:
                     return GLOBAL.bSetSkinUnlock;
-                case 1:
+                case (int)DEFINE.SKIN.CLOTH:
                     return GLOBAL.bClothSkinUnlock;
-                case 2:
+                case (int)DEFINE.SKIN.FACE:
                     return GLOBAL.bFaceSkinUnlock;
                 default:
                     return GLOBAL.bHairSkinUnlock;
@@ -54,7 +54,7 @@ namespace Prj.Slide
             }
             DataMgr.Inst.SaveSkins();
             UiMgr.Inst.SetJewel();
-            SlideMgr.Inst.SlideList[4].SetDisplay();
+            SlideMgr.Inst.SlideList[(int)DEFINE.SLIDE.SLIDE_SKIN].SetDisplay();
         }
 
         public override void SetUpgrade()

@@ -109,7 +109,7 @@ namespace Prj.Slide
             if (iType == 0)
             {
                 rect.localPosition = DEFINE.SLIDE_STARTPOS;
-                rect.DOLocalMoveY(-50f, DEFINE.SLIDE_IN_TIME);
+                rect.DOLocalMoveY(DEFINE.SLIDE_ANI_ENDPOS.y, DEFINE.SLIDE_IN_TIME);
 
                 camera.transform.DOLocalMove(new Vector3(0f, -3f, -200f), DEFINE.SLIDE_IN_TIME);
                 gCloseBtn.SetActive(true);
@@ -135,7 +135,7 @@ namespace Prj.Slide
             BgMgr.Inst.MoveDownBg();
             UiMgr.Inst.MoveDown();
 
-            rect.DOLocalMoveY(-480f, DEFINE.SLIDE_IN_TIME).OnComplete(HideSlideEnd); 
+            rect.DOLocalMoveY(DEFINE.SLIDE_STARTPOS.y, DEFINE.SLIDE_IN_TIME).OnComplete(HideSlideEnd); 
             camera.transform.DOLocalMove(new Vector3(0f, 0f, -100f), DEFINE.SLIDE_IN_TIME);
             gCloseBtn.SetActive(false);
 

@@ -213,7 +213,7 @@ namespace ELNOVO.Manager
                     }
                     for (int i = 0; i < 4; ++i)
                     {
-                        GLOBAL.muscleParts[i] = (DEFINE.MUSCLE_UP)(ES2.Exists("muscleParts" + i) ? ES2.Load<int>("muscleParts" + i) : 0);  //  체력운동 업그레이드
+                        GLOBAL.muscleParts[i] = (DEFINE.MUSCLE_UP)(ES2.Exists("muscleParts" + i) ? ES2.Load<int>("muscleParts" + i) : (int)DEFINE.MUSCLE_UP.NONE);  //  체력운동 업그레이드
                     }
                     GLOBAL.MainMuscleStat = ES2.Load<BaseStat>("MainMuscleStat");
                     GLOBAL.iFightingpower = ES2.Exists("Fightingpower") ? ES2.Load<int>("Fightingpower") : 0;
@@ -280,8 +280,8 @@ namespace ELNOVO.Manager
                         GLOBAL.iSelectSkin[i] = ES2.Exists("iSelectSkin" + i) ? ES2.Load<int>("iSelectSkin" + i) : -1;
                     }
 
-                    GLOBAL.iSkinType = (DEFINE.SKIN)(ES2.Exists("iSkinType") ? ES2.Load<int>("iSkinType") : -1);
-                    GLOBAL.MyJob = (DEFINE.JOB)(ES2.Exists("MyJob") ? ES2.Load<int>("MyJob") : -1);
+                    GLOBAL.iSkinType = (DEFINE.SKIN)(ES2.Exists("iSkinType") ? ES2.Load<int>("iSkinType") : (int)DEFINE.SKIN.NONE);
+                    GLOBAL.MyJob = (DEFINE.JOB)(ES2.Exists("MyJob") ? ES2.Load<int>("MyJob") : (int)DEFINE.JOB.NONE);
                     GLOBAL.fEnergy = ES2.Exists("fEnergy") ? ES2.Load<T_BigInteger>("fEnergy") : 0;
                     GLOBAL.fMoney = ES2.Exists("fMoney") ? ES2.Load<T_BigInteger>("fMoney") : 0;
                     GLOBAL.WaitMoney = ES2.Exists("WaitMoney") ? ES2.Load<T_BigInteger>("WaitMoney") : 0;
